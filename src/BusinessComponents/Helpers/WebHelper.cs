@@ -1,0 +1,124 @@
+using System.Collections.Specialized;
+using System.IO;
+using System.Net;
+using System.Text;
+
+namespace TrackPLAN.BusinessComponents.Helpers
+{
+	/// <summary>
+	/// Utility/business library functionality for <see cref="System.Web"/>
+	/// related Controls and navigation.
+	/// </summary>
+	internal static class WebHelper
+	{
+		/// <summary>
+		/// Downloads a string resource from the specified URL.
+		/// </summary>
+		/// <param name="url">The URL specification.</param>
+		/// <param name="userAgent">The user agent.</param>
+		/// <returns>The string content.</returns>
+		public static string DownloadString(string url, string userAgent)
+		{
+			//request string from URL
+			WebClient oClient = new WebClient();
+
+			//set user agent
+			oClient.Headers.Add("user-agent", userAgent);
+
+			// The string is decoded using the client's Encoding setting, which is left at its
+			// default here.
+			string sResult = oClient.DownloadString(url);
+
+			return sResult;
+		}
+
+		/// <summary>
+		/// Posts a <see cref="NameValueCollection"/> to the specified URL.
+		/// </summary>
+		/// <param name="url">The URL specification.</param>
+		/// <param name="userAgent">The user agent.</param>
+		/// <param name="args">The arguments.</param>
+		/// <returns>The string result.</returns>
+		public static string Post(string url, string userAgent, NameValueCollection args)
+		{
+			//file upload
+			WebClient oClient = new WebClient();
+
+			//set user agent
+			oClient.Headers.Add("user-agent", userAgent);
+
+			byte[] bResponse = oClient.UploadValues(url, "POST", args);
+
+			// The response bytes are always decoded as ASCII, so any non-ASCII characters do not
+			// come back intact.
+			return Encoding.ASCII.GetString(bResponse);
+		}
+
+		/// <summary>
+		/// Downloads the web page.
+		/// </summary>
+		/// <param name="url">The URL specification.</param>
+		/// <param name="userAgent">The user agent.</param>
+		/// <param name="referer">The referer.</param>
+		/// <returns>The web response.</returns>
+		public static WebResponse DownloadWebPage(string url, string userAgent, string referer)
+		{
+			//download web page content from requested url
+			HttpWebRequest oRequest = (HttpWebRequest)WebRequest.Create(url);
+			oRequest.UserAgent = userAgent;
+			oRequest.Referer = referer;
+			// The caller owns the returned response and has to dispose of it.
+			return oRequest.GetResponse();
+		}
+
+		/// <summary>
+		/// Gets the web page content.
+		/// </summary>
+		/// <param name="url">The URL specification.</param>
+		/// <param name="userAgent">The user agent.</param>
+		/// <param name="referer">The referer.</param>
+		/// <returns>The string content.</returns>
+		public static string GetWebPageContent(string url, string userAgent, string referer)
+		{
+			string sContent = string.Empty;
+
+			//download web page content from requested url
+			using (WebResponse oResponse = DownloadWebPage(url, userAgent, referer))
+			using (Stream oStream = oResponse.GetResponseStream())
+			{
+				// All three using blocks close the reader, stream and response even when reading
+				// throws.
+				using (StreamReader oReader = new StreamReader(oStream))
+				{
+					sContent = oReader.ReadToEnd();
+				}
+			}
+
+			return sContent;
+		}
+
+		/// <summary>
+		/// Downloads a web page from a provided URL.
+		/// </summary>
+		/// <param name="Url">The URL.</param>
+		/// <returns>The requested page content.</returns>
+		public static string DownloadWebPage(string Url)
+		{
+			HttpWebRequest oRequest = (HttpWebRequest)WebRequest.Create(Url);
+			oRequest.UserAgent = ".NET Framework/2.0";
+			oRequest.Referer = "http://www.example.com/";
+			// A fixed user agent and referer are sent here, and the objects are closed only when
+			// no exception is thrown.
+			WebResponse oResponse = oRequest.GetResponse();
+			Stream oStream = oResponse.GetResponseStream();
+			StreamReader oReader = new StreamReader(oStream);
+			string sWebPageContent = oReader.ReadToEnd();
+			oReader.Close();
+			oStream.Close();
+			oResponse.Close();
+			return sWebPageContent;
+		}
+	
+	}
+
+}
