@@ -1,7 +1,5 @@
 using System;
 using System.Drawing;
-using TrackPLAN.BusinessComponents.TrackElements;
-using TrackPLAN.BusinessComponents.Actions;
 
 namespace TrackPLAN.BusinessComponents.Base
 {

@@ -4,7 +4,6 @@ using TrackPLAN.ApplicationFramework.AutoProperties;
 using TrackPLAN.BusinessComponents.Base;
 using TrackPLAN.BusinessComponents.Catalog;
 using TrackPLAN.BusinessComponents.Helpers;
-using TrackPLAN.Helpers;
 
 namespace TrackPLAN.BusinessComponents.Branch
 {

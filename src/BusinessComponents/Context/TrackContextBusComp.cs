@@ -31,7 +31,7 @@ namespace TrackPLAN.BusinessComponents.Context {
         protected override void InitializeMenu() {
             var layers = this.AddItem(InterfaceTrackBag, ContextCodeLayers, true, true);
             // Populates add layer menu
-            foreach (var layer in General.ModuleFacade.Layers) {
+            foreach (Layer layer in General.ModuleFacade.Layers) {
                 var menuItem = (ToolStripMenuItem)layers.DropDownItems.Add(layer.Name);
                 menuItem.Tag = layer;
                 // Checked stays under Layer_Click's control, so the early return there sees the

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Drawing;
 using System.Windows.Forms;
 
-using TrackPLAN.ApplicationFramework.Xml;
 using TrackPLAN.BusinessComponents.Base;
 using TrackPLAN.BusinessComponents.Helpers;
 using TrackPLAN.BusinessComponents.Track;

@@ -3,8 +3,6 @@ using System.Collections;
 using System.ComponentModel;
 using TrackPLAN.ApplicationFramework.EventArguments;
 using TrackPLAN.BusinessComponents.Track;
-using TrackPLAN.ApplicationFramework.Converters;
-using TrackPLAN.Helpers;
 
 namespace TrackPLAN.BusinessComponents.Property
 {

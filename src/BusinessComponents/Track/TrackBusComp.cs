@@ -9,7 +9,6 @@ using System.Linq;
 using TrackPLAN.BusinessComponents.Base;
 using TrackPLAN.BusinessComponents.Branch;
 using TrackPLAN.BusinessComponents.Catalog;
-using TrackPLAN.BusinessComponents.Connectors;
 using TrackPLAN.BusinessComponents.Helpers;
 using TrackPLAN.BusinessComponents.Layers;
 
@@ -563,4 +562,20 @@ namespace TrackPLAN.BusinessComponents.Track
 
 		#endregion
 	}
+
+  /// <summary>
+  /// Selection state used when drawing a track.
+  /// </summary>
+  public enum TrackState
+  {
+    TrackStateNone,
+    TrackStateSelected
+  }
+
+  public enum TrackTypes
+  {
+    TrackTypeStraight,
+    TrackTypeCurve,
+    TrackTypeSplit
+  }
 }

@@ -7,9 +7,9 @@ using System.Windows.Forms;
 using TrackPLAN.BusinessComponents;
 using TrackPLAN.BusinessComponents.Helpers;
 using TrackPLAN.BusinessComponents.Layers;
-using TrackPLAN.BusinessComponents.Layout;
+using ModuleBusComp = TrackPLAN.BusinessComponents.Layout.ModuleBusComp;
 using TrackPLAN.BusinessComponents.Track;
-using TrackPLAN.General;
+using static TrackPLAN.General;
 using TrackPLAN.Resources;
 using TrackPLAN.UserInterface.Forms;
 
