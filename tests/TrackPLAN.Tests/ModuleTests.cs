@@ -1,0 +1,157 @@
+using System.Drawing;
+using System.Globalization;
+using System.IO;
+using System.Threading;
+
+using TrackPLAN.BusinessComponents.Branch;
+using TrackPLAN.BusinessComponents.Geometry;
+using TrackPLAN.BusinessComponents.Layers;
+using TrackPLAN.BusinessComponents.Layout;
+using TrackPLAN.BusinessComponents.Track;
+using Xunit;
+
+namespace TrackPLAN.Tests
+{
+  public class ModuleTests
+  {
+    private static TrackBusComp Insert(ModuleBusComp module, string reference, int x, int y)
+    {
+      Region region;
+      TrackBusComp track = TestProgram.Piece(reference);
+      module.InsertTrack(new Point(x, y), track, 1f, out region);
+      return track;
+    }
+
+    [Fact]
+    public void LayoutIsSavedAndLoadedBack()
+    {
+      ModuleBusComp module = new ModuleBusComp("Ground");
+      module.Size = new Size(1500, 800);
+      Layer upper = new Layer("Upper", Color.Red, Color.Gray, Color.Green);
+      module.Layers.AddLayer(upper);
+
+      TrackBusComp straight = Insert(module, "S188", 100, 100);
+      straight.Branches[0].StartElevation = 1.5f;
+      straight.Branches[0].EndElevation = 12.25f;
+      TrackBusComp curve = Insert(module, "R360", 600, 400);
+      curve.IsTunnel = true;
+      curve.Layer = upper;
+      TrackBusComp extended = Insert(module, "X360", 900, 100);
+      TrackBusComp bufferStop = Insert(module, "BS", 100, 600);
+      ((GeometryBusComp)bufferStop.Items[1]).Elevation = 7f;
+      ((GeometryBusComp)bufferStop.Items[1]).Thickness = 3f;
+      Insert(module, "MP", 400, 600);
+
+      string fileName = TestProgram.TempFile(".tpm");
+      CultureInfo culture = Thread.CurrentThread.CurrentCulture;
+      try
+      {
+        // Numbers are written the same on any culture.
+        Thread.CurrentThread.CurrentCulture = new CultureInfo("fr-FR");
+        module.SaveToFile(fileName);
+      }
+      finally
+      {
+        Thread.CurrentThread.CurrentCulture = culture;
+      }
+      Assert.False(module.IsModified);
+
+      ModuleBusComp loaded = new ModuleBusComp();
+      Assert.True(loaded.LoadFromFile(fileName));
+
+      Assert.Equal(new Size(1500, 800), loaded.Size);
+      Assert.Equal(fileName, loaded.Filename);
+      Assert.Equal(2, loaded.Layers.Count);
+      Layer loadedUpper = (Layer)loaded.Layers[1];
+      Assert.Equal("Upper", loadedUpper.Name);
+      Assert.Equal(Color.Red.ToArgb(), loadedUpper.LanesColor.ToArgb());
+      Assert.Equal(Color.Green.ToArgb(), loadedUpper.LabelColor.ToArgb());
+      Assert.Equal(5, loaded.Tracks.Count);
+
+      TrackBusComp loadedStraight = loaded.Tracks.Find(t => t.Ref == "S188");
+      Assert.Equal(straight.Origin.Point, loadedStraight.Origin.Point);
+      Assert.Equal(1.5f, loadedStraight.Branches[0].StartElevation);
+      Assert.Equal(12.25f, loadedStraight.Branches[0].EndElevation);
+      Assert.Equal(188f, ((StraightBranchBusComp)loadedStraight.Items[0]).Length);
+
+      TrackBusComp loadedCurve = loaded.Tracks.Find(t => t.Ref == "R360");
+      Assert.True(loadedCurve.IsTunnel);
+      Assert.Same(loadedUpper, loadedCurve.Layer);
+      Assert.False(loadedStraight.IsTunnel);
+
+      ExtendedBranchBusComp loadedExtended = (ExtendedBranchBusComp)loaded.Tracks.Find(t => t.Ref == "X360").Items[0];
+      Assert.Equal(20f, loadedExtended.Shift);
+      Assert.Equal(40f, loadedExtended.Extension);
+
+      RectangleGeometryBusComp rectangle = (RectangleGeometryBusComp)loaded.Tracks.Find(t => t.Ref == "BS").Items[1];
+      Assert.Equal(7f, rectangle.Elevation);
+      Assert.Equal(3f, rectangle.Thickness);
+      Assert.Equal(40f, rectangle.Width);
+      Assert.Equal(10f, ((CircleGeometryBusComp)loaded.Tracks.Find(t => t.Ref == "MP").Items[0]).Radius);
+    }
+
+    [Fact]
+    public void LayoutWithAnUnknownPieceIsNotLoaded()
+    {
+      string fileName = TestProgram.TempFile(".tpm");
+      File.WriteAllText(fileName, "<module version=\"0.1\" width=\"100\" height=\"100\"><layer name=\"A\">"
+        + "<track name=\"x\" catalog=\"std\" ref=\"NOPE\"><origin x=\"0\" y=\"0\" angle=\"0\"/></track></layer></module>");
+      Assert.False(new ModuleBusComp().LoadFromFile(fileName));
+
+      File.WriteAllText(fileName, "<module version=\"9.9\"/>");
+      Assert.False(new ModuleBusComp().LoadFromFile(fileName));
+    }
+
+    [Fact]
+    public void MovedTrackSnapsToTheNearPortAndJoinsIt()
+    {
+      TestProgram.Start();
+      ModuleBusComp module = new ModuleBusComp("Ground");
+      TrackBusComp first = Insert(module, "S188", 100, 100);
+      PortBusComp firstEnd = first.Ports.Find(p => p.Location.Point.X > 200);
+      TrackBusComp second = Insert(module, "S188", 295, 106);
+
+      module.Magnetise(second, new Point(295, 106), 1f);
+
+      PortBusComp secondStart = second.Ports.Find(p => p.IsConnected);
+      Assert.NotNull(secondStart);
+      Assert.Same(firstEnd, secondStart.ConnectedPort);
+      Assert.Same(secondStart, firstEnd.ConnectedPort);
+      Assert.True(secondStart.Location.IsNear(firstEnd.Location, 0.01f));
+      Assert.Equal(100f, second.Origin.Point.Y, 2);
+
+      // A port beyond the magnetise distance stays where it is.
+      TrackBusComp far = Insert(module, "S188", 100, 400);
+      module.Magnetise(far, new Point(100, 400), 1f);
+      Assert.DoesNotContain(far.Ports, p => p.IsConnected);
+      Assert.Equal(new PointF(100, 400), far.Origin.Point);
+    }
+
+    [Fact]
+    public void SlopeIsSpreadOverTheSelectedRoute()
+    {
+      TestProgram.Start();
+      ModuleBusComp module = new ModuleBusComp("Ground");
+      TrackBusComp first = Insert(module, "S188", 100, 100);
+      TrackBusComp second = Insert(module, "S188", 290, 100);
+      module.Magnetise(second, new Point(290, 100), 1f);
+      TrackBusComp third = Insert(module, "S188", 480, 100);
+      module.Magnetise(third, new Point(480, 100), 1f);
+      third.Branches[0].EndElevation = 30f;
+      TrackBusComp unselected = Insert(module, "S188", 670, 100);
+      module.Magnetise(unselected, new Point(670, 100), 1f);
+
+      Selection selection = new Selection(first);
+      selection.Add(second);
+      selection.Add(third);
+      module.CalculateSlope(second, 1f);
+
+      Assert.Equal(0f, first.Branches[0].StartElevation, 3);
+      Assert.Equal(10f, first.Branches[0].EndElevation, 3);
+      Assert.Equal(10f, second.Branches[0].StartElevation, 3);
+      Assert.Equal(20f, second.Branches[0].EndElevation, 3);
+      Assert.Equal(30f, third.Branches[0].EndElevation, 3);
+      Assert.Equal(0f, unselected.Branches[0].EndElevation);
+    }
+  }
+}

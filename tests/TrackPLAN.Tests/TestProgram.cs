@@ -1,0 +1,80 @@
+using System;
+using System.IO;
+using System.Reflection;
+using System.Windows.Forms;
+
+using TrackPLAN.BusinessComponents.Helpers;
+using TrackPLAN.BusinessComponents.Track;
+using Xunit;
+
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+namespace TrackPLAN.Tests
+{
+  /// <summary>
+  /// Sets up what the program sets up at its start, behind the licence check: its data files in the
+  /// program's folder (under dotnet test that is the test host's folder), the interface strings,
+  /// the catalogues and the stock.
+  /// </summary>
+  internal static class TestProgram
+  {
+    static TestProgram()
+    {
+      foreach (string fileName in new[] { "Interface.en.xml", "Standard.tpc" })
+      {
+        File.Copy(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, fileName), Path.Combine(Application.StartupPath, fileName), true);
+      }
+      InterfaceHelper.Initialize();
+      General.LoadCatalogs();
+      General.LoadStock();
+    }
+
+    public static void Start()
+    {
+    }
+
+    /// <summary>
+    /// A new piece of the standard catalogue, as the catalogue panel hands it on.
+    /// </summary>
+    public static TrackBusComp Piece(string reference)
+    {
+      Start();
+      return General.Catalogs[0].Find(track => track.Ref == reference).Clone();
+    }
+
+    public static string TempFile(string extension)
+    {
+      return Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N") + extension);
+    }
+
+    /// <summary>
+    /// A control or menu item the designer keeps private.
+    /// </summary>
+    public static T Field<T>(object owner, string name)
+    {
+      return (T)owner.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(owner);
+    }
+
+    /// <summary>
+    /// Answers the next modal window whose type is named typeName (a message box is a
+    /// "MessageBoxForm") once it is open.
+    /// </summary>
+    public static void Answer(string typeName, Action<Form> answer)
+    {
+      Timer timer = new Timer { Interval = 50 };
+      timer.Tick += delegate
+      {
+        foreach (Form form in Application.OpenForms)
+        {
+          if (form.GetType().Name == typeName && form.Visible)
+          {
+            timer.Stop();
+            answer(form);
+            return;
+          }
+        }
+      };
+      timer.Start();
+    }
+  }
+}
