@@ -56,6 +56,16 @@ namespace TrackPLAN.Tests
     }
 
     /// <summary>
+    /// A right click at a point of a control, as the mouse gives it.
+    /// </summary>
+    public static void RightClick(Control control, int x, int y)
+    {
+      MouseEventArgs args = new MouseEventArgs(MouseButtons.Right, 1, x, y, 0);
+      typeof(Control).GetMethod("OnMouseDown", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(control, new object[] { args });
+      typeof(Control).GetMethod("OnMouseUp", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(control, new object[] { args });
+    }
+
+    /// <summary>
     /// Answers the next modal window whose type is named typeName (a message box is a
     /// "MessageBoxForm") once it is open.
     /// </summary>
