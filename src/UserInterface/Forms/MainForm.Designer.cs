@@ -50,6 +50,8 @@ namespace TrackPLAN.UserInterface.Forms
       this.mnuTools = new System.Windows.Forms.ToolStripMenuItem();
       this.mnuToolsStock = new System.Windows.Forms.ToolStripMenuItem();
       this.mnuToolsInventory = new System.Windows.Forms.ToolStripMenuItem();
+      this.sepMenuTools = new System.Windows.Forms.ToolStripSeparator();
+      this.mnuToolsOptions = new System.Windows.Forms.ToolStripMenuItem();
       this.mnuHelp = new System.Windows.Forms.ToolStripMenuItem();
       this.mnuHelpActivation = new System.Windows.Forms.ToolStripMenuItem();
       this.sepMenu8 = new System.Windows.Forms.ToolStripSeparator();
@@ -277,12 +279,21 @@ namespace TrackPLAN.UserInterface.Forms
       this.mnuToolsInventory.Name = "mnuToolsInventory";
       this.mnuToolsInventory.Text = "mnuToolsInventory";
       this.mnuToolsInventory.Click += new System.EventHandler(this.mnuToolsInventory_Click);
+      this.sepMenuTools.Name = "sepMenuTools";
+      // 
+      // mnuToolsOptions
+      // 
+      this.mnuToolsOptions.Name = "mnuToolsOptions";
+      this.mnuToolsOptions.Text = "mnuToolsOptions";
+      this.mnuToolsOptions.Click += new System.EventHandler(this.mnuToolsOptions_Click);
       // 
       // mnuTools
       // 
       this.mnuTools.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] {
             this.mnuToolsStock,
-            this.mnuToolsInventory});
+            this.mnuToolsInventory,
+            this.sepMenuTools,
+            this.mnuToolsOptions});
       this.mnuTools.Name = "mnuTools";
       this.mnuTools.Text = "mnuTools";
       // 
@@ -460,6 +471,8 @@ namespace TrackPLAN.UserInterface.Forms
     private System.Windows.Forms.ToolStripMenuItem mnuTools;
     private System.Windows.Forms.ToolStripMenuItem mnuToolsStock;
     private System.Windows.Forms.ToolStripMenuItem mnuToolsInventory;
+    private System.Windows.Forms.ToolStripSeparator sepMenuTools;
+    private System.Windows.Forms.ToolStripMenuItem mnuToolsOptions;
     private System.Windows.Forms.ToolStripMenuItem mnuHelp;
     private System.Windows.Forms.ToolStripMenuItem mnuHelpActivation;
     private System.Windows.Forms.ToolStripSeparator sepMenu8;

@@ -330,6 +330,15 @@ namespace TrackPLAN.UserInterface.Forms
       new InventoryForm().ShowDialog(this);
     }
 
+    private void mnuToolsOptions_Click(object sender, EventArgs e)
+    {
+      if (new OptionsDialog().ShowDialog(this) == DialogResult.OK)
+      {
+        PopulateCatalogs();
+        RedrawModules();
+      }
+    }
+
     private void mnuHelpActivation_Click(object sender, EventArgs e)
     {
       LicenceHelper.ChangeActivation();
