@@ -120,5 +120,16 @@ namespace TrackPLAN.Properties
       get { return (StringCollection)this["RecentFiles"]; }
       set { this["RecentFiles"] = value; }
     }
+
+    /// <summary>
+    /// Address of the update web service.
+    /// </summary>
+    [UserScopedSetting]
+    [DefaultSettingValue("http://www.caldaria.net/service/service_trackplan_update.php")]
+    public string UpdateUrl
+    {
+      get { return (string)this["UpdateUrl"]; }
+      set { this["UpdateUrl"] = value; }
+    }
   }
 }

@@ -10,11 +10,6 @@ namespace TrackPLAN.BusinessComponents.Net
     internal class CheckForUpdateBusComp
     {
         /// <summary>
-        /// The URI of the update web service.
-        /// </summary>
-        private const string UpdateUrl = "http://www.caldaria.net/service/service_trackplan_update.php";
-
-        /// <summary>
         /// The user agent to identify the application.
         /// </summary>
         private const string AppUserAgent = "TrackPLAN update process";
@@ -124,7 +119,7 @@ namespace TrackPLAN.BusinessComponents.Net
         /// <returns>The URL to call.</returns>
         private string BuildUrl()
         {
-            string url = UpdateUrl;
+            string url = Properties.Settings.Default.UpdateUrl;
 
             string actKey = LicenceHelper.GetActivationKey();
             // The activation key is added as a query parameter only when one exists. Otherwise the

@@ -55,6 +55,7 @@ namespace TrackPLAN.UserInterface.Forms
       this.mnuHelp = new System.Windows.Forms.ToolStripMenuItem();
       this.mnuHelpActivation = new System.Windows.Forms.ToolStripMenuItem();
       this.sepMenu8 = new System.Windows.Forms.ToolStripSeparator();
+      this.mnuHelpCheckForUpdate = new System.Windows.Forms.ToolStripMenuItem();
       this.mnuHelpAbout = new System.Windows.Forms.ToolStripMenuItem();
       this.stsMain = new System.Windows.Forms.StatusStrip();
       this.lblCoords = new System.Windows.Forms.ToolStripStatusLabel();
@@ -304,6 +305,12 @@ namespace TrackPLAN.UserInterface.Forms
       this.mnuHelpActivation.Click += new System.EventHandler(this.mnuHelpActivation_Click);
       this.sepMenu8.Name = "sepMenu8";
       // 
+      // mnuHelpCheckForUpdate
+      // 
+      this.mnuHelpCheckForUpdate.Name = "mnuHelpCheckForUpdate";
+      this.mnuHelpCheckForUpdate.Text = "mnuHelpCheckForUpdate";
+      this.mnuHelpCheckForUpdate.Click += new System.EventHandler(this.mnuHelpCheckForUpdate_Click);
+      // 
       // mnuHelpAbout
       // 
       this.mnuHelpAbout.Name = "mnuHelpAbout";
@@ -314,6 +321,7 @@ namespace TrackPLAN.UserInterface.Forms
       // 
       this.mnuHelp.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] {
             this.mnuHelpActivation,
+            this.mnuHelpCheckForUpdate,
             this.sepMenu8,
             this.mnuHelpAbout});
       this.mnuHelp.Name = "mnuHelp";
@@ -476,6 +484,7 @@ namespace TrackPLAN.UserInterface.Forms
     private System.Windows.Forms.ToolStripMenuItem mnuHelp;
     private System.Windows.Forms.ToolStripMenuItem mnuHelpActivation;
     private System.Windows.Forms.ToolStripSeparator sepMenu8;
+    private System.Windows.Forms.ToolStripMenuItem mnuHelpCheckForUpdate;
     private System.Windows.Forms.ToolStripMenuItem mnuHelpAbout;
     private System.Windows.Forms.StatusStrip stsMain;
     private System.Windows.Forms.ToolStripStatusLabel lblCoords;

@@ -8,6 +8,7 @@ using TrackPLAN.ApplicationFramework.MostRecentlyUsed;
 using TrackPLAN.ApplicationFramework.Windows;
 using TrackPLAN.BusinessComponents.Helpers;
 using TrackPLAN.BusinessComponents.Layout;
+using TrackPLAN.BusinessComponents.Net;
 using TrackPLAN.BusinessComponents.Property;
 using TrackPLAN.Properties;
 using TrackPLAN.Resources;
@@ -342,6 +343,11 @@ namespace TrackPLAN.UserInterface.Forms
     private void mnuHelpActivation_Click(object sender, EventArgs e)
     {
       LicenceHelper.ChangeActivation();
+    }
+
+    private void mnuHelpCheckForUpdate_Click(object sender, EventArgs e)
+    {
+      new CheckForUpdateBusComp().CheckForUpdate();
     }
 
     private void mnuHelpAbout_Click(object sender, EventArgs e)
