@@ -1,3 +1,6 @@
+using System;
+using System.Drawing;
+using System.Drawing.Printing;
 using System.Windows.Forms;
 
 using TrackPLAN.ApplicationFramework.MostRecentlyUsed;
@@ -127,6 +130,36 @@ namespace TrackPLAN.Tests
       item.PerformClick();
       Assert.Equal(2, main.MdiChildren.Length);
       Assert.Equal(2, General.ModuleFacade.Module.Tracks.Count);
+    }
+
+    [Fact]
+    public void PrintedPageHoldsTheLayout()
+    {
+      MainForm main = StartMainForm();
+      ModuleFacade facade = NewLayout(main, 200);
+      using (Bitmap page = new Bitmap(850, 1100))
+      using (Graphics graphics = Graphics.FromImage(page))
+      {
+        graphics.Clear(Color.White);
+        facade.PrintPage(new PrintPageEventArgs(graphics, new Rectangle(100, 100, 650, 900), new Rectangle(0, 0, 850, 1100), null));
+
+        // The layout's 2000 units fit the 650 pixels of the margins: its border ends there.
+        Assert.NotEqual(Color.White.ToArgb(), page.GetPixel(750, 400).ToArgb());
+        Assert.Equal(Color.White.ToArgb(), page.GetPixel(760, 400).ToArgb());
+      }
+    }
+
+    [Fact]
+    public void ViewThatCannotOpenIsReportedAndTheWindowGoesOn()
+    {
+      MainForm main = StartMainForm();
+      NewLayout(main, 200);
+      Func<string> message = TestProgram.AnswerMessage();
+
+      Click(main, "mnuView3D");
+
+      Assert.StartsWith("An unexpected error occurred:", message());
+      Assert.Single(main.MdiChildren);
     }
   }
 }

@@ -5,6 +5,7 @@ using System.Windows.Forms;
 
 using TrackPLAN.BusinessComponents.Helpers;
 using TrackPLAN.BusinessComponents.Track;
+using TrackPLAN.UserInterface.ErrorHandling;
 using Xunit;
 
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
@@ -25,6 +26,7 @@ namespace TrackPLAN.Tests
         File.Copy(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, fileName), Path.Combine(Application.StartupPath, fileName), true);
       }
       InterfaceHelper.Initialize();
+      ExceptionHandler.Initialize();
       General.LoadCatalogs();
       General.LoadStock();
     }
@@ -63,6 +65,20 @@ namespace TrackPLAN.Tests
       MouseEventArgs args = new MouseEventArgs(MouseButtons.Right, 1, x, y, 0);
       typeof(Control).GetMethod("OnMouseDown", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(control, new object[] { args });
       typeof(Control).GetMethod("OnMouseUp", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(control, new object[] { args });
+    }
+
+    /// <summary>
+    /// Closes the next message box and gives its text (a field of Mono's message box window).
+    /// </summary>
+    public static Func<string> AnswerMessage()
+    {
+      string text = null;
+      Answer("MessageBoxForm", form =>
+      {
+        text = (string)form.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form);
+        form.DialogResult = DialogResult.OK;
+      });
+      return () => text;
     }
 
     /// <summary>

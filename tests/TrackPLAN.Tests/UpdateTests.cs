@@ -3,7 +3,6 @@ using System.Diagnostics;
 using System.IO;
 using System.Net;
 using System.Net.Sockets;
-using System.Reflection;
 using System.Windows.Forms;
 
 using TrackPLAN.BusinessComponents.Net;
@@ -15,18 +14,12 @@ namespace TrackPLAN.Tests
   public class UpdateTests
   {
     /// <summary>
-    /// Runs the update check and gives the text of the message box it shows (a field of Mono's
-    /// message box window).
+    /// Runs the update check and gives the text of the message box it shows.
     /// </summary>
     private static string CheckForUpdate(string url)
     {
-      string message = null;
+      Func<string> message = TestProgram.AnswerMessage();
       string savedUrl = Settings.Default.UpdateUrl;
-      TestProgram.Answer("MessageBoxForm", form =>
-      {
-        message = (string)form.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form);
-        form.DialogResult = DialogResult.OK;
-      });
       try
       {
         Settings.Default.UpdateUrl = url;
@@ -36,7 +29,7 @@ namespace TrackPLAN.Tests
       {
         Settings.Default.UpdateUrl = savedUrl;
       }
-      return message;
+      return message();
     }
 
     private static Process StartServer(string version, out string url)

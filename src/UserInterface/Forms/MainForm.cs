@@ -318,6 +318,18 @@ namespace TrackPLAN.UserInterface.Forms
     /// </summary>
     private void mnuView3D_Click(object sender, EventArgs e)
     {
+      try
+      {
+        ShowViewPort();
+      }
+      catch (Exception ex)
+      {
+        Application.OnThreadException(ex);
+      }
+    }
+
+    private void ShowViewPort()
+    {
       new ViewPortDialog().ShowDialog(this);
     }
 
