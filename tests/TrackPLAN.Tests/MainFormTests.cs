@@ -1,4 +1,5 @@
 using System;
+using System.Linq;
 using System.Drawing;
 using System.Drawing.Printing;
 using System.Windows.Forms;
@@ -160,6 +161,126 @@ namespace TrackPLAN.Tests
 
       Assert.StartsWith("An unexpected error occurred:", message());
       Assert.Single(main.MdiChildren);
+    }
+
+    [Fact]
+    public void LayoutIsExportedAsAnImage()
+    {
+      MainForm main = StartMainForm();
+      ModuleFacade facade = NewLayout(main, 200);
+      // Mono's GDI+ cannot clip regions much over 1400 x 1400 pixels.
+      facade.Module.Size = new Size(1000, 600);
+      string fileName = TestProgram.TempFile(".png");
+
+      facade.SaveToFile(fileName);
+
+      using (Image image = Image.FromFile(fileName))
+      {
+        Assert.Equal(new Size(1000, 600), image.Size);
+      }
+      Assert.Equal("New layout", main.ActiveMdiChild.Text);
+      Assert.True(facade.Module.IsModified);
+    }
+
+    [Fact]
+    public void ClosingAChangedLayoutAsksFirst()
+    {
+      MainForm main = StartMainForm();
+      NewLayout(main, 200);
+
+      TestProgram.Answer("MessageBoxForm", form => form.DialogResult = DialogResult.Cancel);
+      main.ActiveMdiChild.Close();
+      Assert.Single(main.MdiChildren);
+
+      TestProgram.Answer("MessageBoxForm", form => form.DialogResult = DialogResult.No);
+      main.ActiveMdiChild.Close();
+      Assert.Empty(main.MdiChildren);
+      Assert.False(TestProgram.Field<ToolStripItem>(main, "mnuEditPaste").Enabled);
+    }
+
+    [Fact]
+    public void RubberBandSelectsAndDeleteRemovesTheSelection()
+    {
+      MainForm main = StartMainForm();
+      ModuleFacade facade = NewLayout(main, 100, 500);
+      Form layout = main.ActiveMdiChild;
+
+      TestProgram.Mouse(layout, "OnMouseDown", MouseButtons.Left, 10, 10);
+      TestProgram.Mouse(layout, "OnMouseMove", MouseButtons.Left, 10, 10);
+      TestProgram.Mouse(layout, "OnMouseMove", MouseButtons.Left, 300, 250);
+      Assert.Equal("Rubber band: 580 x 480", TestProgram.Field<ToolStripStatusLabel>(main, "lblSelection").Text);
+      TestProgram.Mouse(layout, "OnMouseUp", MouseButtons.Left, 300, 250);
+
+      // Only the piece wholly inside the band is taken.
+      Assert.Equal(1, facade.Selection.Count);
+      Assert.Equal(200f, facade.Selection.First.Origin.Point.X);
+      Assert.Equal("Section length: 188.0", TestProgram.Field<ToolStripStatusLabel>(main, "lblDistance").Text);
+
+      typeof(Control).GetMethod("OnKeyDown", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)
+        .Invoke(layout, new object[] { new KeyEventArgs(Keys.Delete) });
+      Assert.Equal(1000f, Assert.Single(facade.Module.Tracks).Origin.Point.X);
+    }
+
+    [Fact]
+    public void ZoomAndLabelsChangeTheView()
+    {
+      MainForm main = StartMainForm();
+      ModuleFacade facade = NewLayout(main, 200);
+
+      Click(main, "mnuViewZoomIn");
+      Assert.Equal(0.6f, facade.ZoomLevel, 3);
+      Assert.Equal(1200, main.ActiveMdiChild.AutoScrollMinSize.Width);
+
+      bool references = Settings.Default.ReferencesVisible;
+      try
+      {
+        Click(main, "mnuViewReferences");
+        Assert.Equal(!references, Settings.Default.ReferencesVisible);
+      }
+      finally
+      {
+        Settings.Default.ReferencesVisible = references;
+      }
+    }
+
+    [Fact]
+    public void StockIsEditedFromTheToolsMenu()
+    {
+      MainForm main = StartMainForm();
+      TestProgram.Answer("StockForm", form =>
+      {
+        DataGridView grid = TestProgram.Field<DataGridView>(form, "grdStock");
+        foreach (DataGridViewRow row in grid.Rows)
+        {
+          row.Cells["grdcCount"].Value = (string)row.Cells["grdcReference"].Value == "R360" ? "6" : "0";
+        }
+        TestProgram.Field<Button>(form, "btnOk").PerformClick();
+      });
+
+      Click(main, "mnuToolsStock");
+
+      Assert.Equal(6, General.Stock.GetCount("std", "R360"));
+      Assert.Equal(1, General.Stock.Count);
+    }
+
+    [Fact]
+    public void InventoryCountsTheUsedPiecesAgainstTheStock()
+    {
+      MainForm main = StartMainForm();
+      NewLayout(main, 100, 300, 500);
+      General.Stock.Remove(General.Stock.GetItem("std", "S188"));
+      General.Stock.Add(new BusinessComponents.Catalog.StockItem { CatalogRef = "std", TrackRef = "S188", Count = 1 });
+      object[] counts = null;
+      TestProgram.Answer("InventoryForm", form =>
+      {
+        DataGridViewRow row = Assert.Single(TestProgram.Field<DataGridView>(form, "grdInventory").Rows.Cast<DataGridViewRow>());
+        counts = new[] { row.Cells["grdcReference"].Value, row.Cells["grdcCount"].Value, row.Cells["grdcStock"].Value, row.Cells["grdcMissing"].Value };
+        form.Close();
+      });
+
+      Click(main, "mnuToolsInventory");
+
+      Assert.Equal(new object[] { "S188", 3, 1, 2 }, counts);
     }
   }
 }

@@ -54,7 +54,12 @@ namespace TrackPLAN.Tests
     /// </summary>
     public static T Field<T>(object owner, string name)
     {
-      return (T)owner.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(owner);
+      Type type = owner.GetType();
+      while (type.GetField(name, BindingFlags.NonPublic | BindingFlags.Instance) == null)
+      {
+        type = type.BaseType;
+      }
+      return (T)type.GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(owner);
     }
 
     /// <summary>
@@ -62,9 +67,17 @@ namespace TrackPLAN.Tests
     /// </summary>
     public static void RightClick(Control control, int x, int y)
     {
-      MouseEventArgs args = new MouseEventArgs(MouseButtons.Right, 1, x, y, 0);
-      typeof(Control).GetMethod("OnMouseDown", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(control, new object[] { args });
-      typeof(Control).GetMethod("OnMouseUp", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(control, new object[] { args });
+      Mouse(control, "OnMouseDown", MouseButtons.Right, x, y);
+      Mouse(control, "OnMouseUp", MouseButtons.Right, x, y);
+    }
+
+    /// <summary>
+    /// A mouse event (OnMouseDown, OnMouseMove, OnMouseUp) of a control at a point.
+    /// </summary>
+    public static void Mouse(Control control, string onEvent, MouseButtons button, int x, int y)
+    {
+      MouseEventArgs args = new MouseEventArgs(button, 1, x, y, 0);
+      typeof(Control).GetMethod(onEvent, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(control, new object[] { args });
     }
 
     /// <summary>
