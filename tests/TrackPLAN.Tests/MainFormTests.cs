@@ -5,6 +5,7 @@ using System.Drawing.Printing;
 using System.Windows.Forms;
 
 using TrackPLAN.ApplicationFramework.MostRecentlyUsed;
+using TrackPLAN.BusinessComponents.Context;
 using TrackPLAN.BusinessComponents.Layers;
 using TrackPLAN.BusinessComponents.Layout;
 using TrackPLAN.Properties;
@@ -281,6 +282,56 @@ namespace TrackPLAN.Tests
       Click(main, "mnuToolsInventory");
 
       Assert.Equal(new object[] { "S188", 3, 1, 2 }, counts);
+    }
+
+    [Fact]
+    public void CataloguePanelSelectsAllOfAPieceAndCopiesIt()
+    {
+      MainForm main = StartMainForm();
+      ModuleFacade facade = NewLayout(main, 100, 300);
+      General.CatalogTrack = General.Catalogs[0].Find(t => t.Ref == "R360");
+      TestProgram.RightClick(main.ActiveMdiChild, 500, 150);
+      CatalogsControl catalogs = TestProgram.Field<CatalogsControl>(main, "catalogsControl");
+      ListView pieces = TestProgram.Field<ListView>(catalogs, "lsvCatalogs");
+
+      pieces.Items[0].Selected = true;
+      Click(catalogs, "mnuTrackSelectAll");
+      Assert.Equal(2, facade.Selection.Count);
+      Assert.All(facade.Selection.Items, item => Assert.Equal("S188", item.Track.Ref));
+
+      // With the panel active, Copy takes its piece rather than the selection.
+      pieces.Items[1].Selected = true;
+      typeof(Control).GetMethod("OnEnter", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)
+        .Invoke(catalogs, new object[] { EventArgs.Empty });
+      Click(main, "mnuEditCopy");
+      Click(main, "mnuEditPaste");
+      Assert.Equal(4, facade.Module.Tracks.Count);
+      Assert.Equal("R360", Assert.Single(facade.Selection.Items).Track.Ref);
+    }
+
+    [Fact]
+    public void TrackContextMenuChangesTheLayerAndDeletes()
+    {
+      MainForm main = StartMainForm();
+      ModuleFacade facade = NewLayout(main, 200);
+      Layer upper = new Layer("Upper");
+      facade.Layers.AddLayer(upper);
+      BusinessComponents.Track.TrackBusComp track = facade.Module.Tracks[0];
+      TrackContextBusComp context = new TrackContextBusComp(facade.Module, facade.ZoomLevel, track);
+      int invalidated = 0;
+      context.InvalidateNeeded += (sender, e) => invalidated++;
+
+      context.ShowMenu(new Point(10, 10));
+      ContextMenuStrip menu = TestProgram.Field<ContextMenuStrip>(context, "_contextMenu");
+      ToolStripMenuItem layers = (ToolStripMenuItem)menu.Items[0];
+      Assert.Equal("Layer", layers.Text);
+      layers.DropDownItems[1].PerformClick();
+      Assert.Same(upper, track.Layer);
+
+      menu.Items.Cast<ToolStripItem>().First(item => (string)item.Tag == "delete").PerformClick();
+      menu.Close();
+      Assert.Empty(facade.Module.Tracks);
+      Assert.Equal(2, invalidated);
     }
   }
 }
