@@ -1,3 +1,5 @@
+using System;
+using System.IO;
 using System.Windows.Forms;
 
 using TrackPLAN.BusinessComponents.Helpers;
@@ -40,6 +42,41 @@ namespace TrackPLAN.Tests
 
       Assert.Equal("TrackPLAN layouts (*.tpm)|*.tpm", InterfaceHelper.GetModuleFileFilter("MainForm", false));
       Assert.EndsWith("|*.png|JPEG images (*.jpg)|*.jpg|Bitmap images (*.bmp)|*.bmp", InterfaceHelper.GetModuleFileFilter("MainForm", true));
+    }
+
+    [Fact]
+    public void StartStopsWhenTheStringsCannotBeLoaded()
+    {
+      TestProgram.Start();
+      string fileName = Path.Combine(Application.StartupPath, "Interface.en.xml");
+      File.Move(fileName, fileName + ".away");
+      try
+      {
+        Func<string> message = TestProgram.AnswerMessage();
+        Assert.False(InterfaceHelper.Initialize());
+        Assert.StartsWith("The interface strings could not be loaded", message());
+      }
+      finally
+      {
+        File.Move(fileName + ".away", fileName);
+        Assert.True(InterfaceHelper.Initialize());
+      }
+    }
+
+    [Fact]
+    public void LicenceCheckRefusesAKeyThatDoesNotFit()
+    {
+      TestProgram.Start();
+      TestProgram.Answer("ActivationDialog", form =>
+      {
+        TestProgram.Field<TextBox>(form, "txtEmail").Text = "someone@example.org";
+        TestProgram.Field<TextBox>(form, "txtKey").Text = "0000-0000-0000-0000";
+        form.DialogResult = DialogResult.OK;
+      });
+      Func<string> message = TestProgram.AnswerMessage();
+
+      Assert.False(LicenceHelper.CheckForActivation());
+      Assert.Equal("The activation key is not valid for this e-mail address.", message());
     }
   }
 }

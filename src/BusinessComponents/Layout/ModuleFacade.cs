@@ -323,9 +323,8 @@ namespace TrackPLAN.BusinessComponents.Layout
                         ownerForm.Cursor = Cursors.WaitCursor;
 
                         string fileName = dialog.FileName;
-                        // The remembered working directory is set to the full path of the chosen
-                        // file.
-                        General.WorkingDirectory = System.IO.Path.GetFullPath(fileName);
+                        // The remembered working directory is the folder of the chosen file.
+                        General.WorkingDirectory = System.IO.Path.GetDirectoryName(System.IO.Path.GetFullPath(fileName));
                         SaveToFile(fileName);
                     }
                     finally
