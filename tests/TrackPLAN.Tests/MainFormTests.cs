@@ -45,7 +45,7 @@ namespace TrackPLAN.Tests
     }
 
     [Fact]
-    public void NewLayoutGetsACatalogueTrackAndOpensAgainAfterSaving()
+    public void NewLayoutGetsACatalogueTrackIsSavedUnderANameAndOpensAgain()
     {
       MainForm main = StartMainForm();
       Assert.False(TestProgram.Field<ToolStripItem>(main, "mnuFileSave").Enabled);
@@ -56,8 +56,11 @@ namespace TrackPLAN.Tests
       // The click at 200 pixels lands at 400 layout units at the start zoom of 0.5.
       Assert.Equal(400f, Assert.Single(facade.Module.Tracks).Origin.Point.X);
 
+      // Save on a new layout asks for the file name.
       string fileName = TestProgram.TempFile(".tpm");
-      facade.SaveToFile(fileName);
+      TestProgram.AnswerFileDialog(fileName);
+      Click(main, "mnuFileSave");
+      Assert.Equal(System.IO.Path.GetFileName(fileName), main.ActiveMdiChild.Text);
       main.ActiveMdiChild.Close();
       Assert.Empty(main.MdiChildren);
 

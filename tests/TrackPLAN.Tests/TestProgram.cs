@@ -95,6 +95,19 @@ namespace TrackPLAN.Tests
     }
 
     /// <summary>
+    /// Answers the next file dialog with a file name, as typed in it and confirmed (Mono's dialog form).
+    /// </summary>
+    public static void AnswerFileDialog(string fileName)
+    {
+      Answer("DialogForm", form =>
+      {
+        FileDialog dialog = (FileDialog)form.GetType().GetField("owner", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form);
+        Field<ComboBox>(dialog, "fileNameComboBox").Text = fileName;
+        typeof(FileDialog).GetMethod("OnClickOpenSaveButton", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(dialog, new object[] { null, EventArgs.Empty });
+      });
+    }
+
+    /// <summary>
     /// Answers the next modal window whose type is named typeName (a message box is a
     /// "MessageBoxForm") once it is open.
     /// </summary>

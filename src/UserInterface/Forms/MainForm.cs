@@ -107,7 +107,7 @@ namespace TrackPLAN.UserInterface.Forms
     private void SaveModule(bool askForFilename)
     {
       ModuleFacade facade = General.ModuleFacade;
-      if (facade.SaveData(this, askForFilename))
+      if (askForFilename ? facade.SaveData(this, true) : facade.SaveData(this))
       {
         AddRecentFile(facade.Filename);
       }
