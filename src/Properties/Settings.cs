@@ -17,6 +17,19 @@ namespace TrackPLAN.Properties
     }
 
     /// <summary>
+    /// Every setting is set to its current value first, so that each one is written, also one
+    /// that was only read (Mono writes an unset value empty).
+    /// </summary>
+    public override void Save()
+    {
+      foreach (SettingsProperty property in Properties)
+      {
+        this[property.Name] = this[property.Name];
+      }
+      base.Save();
+    }
+
+    /// <summary>
     /// Trace codes to record (empty: no tracing, "All": every code).
     /// </summary>
     [UserScopedSetting]

@@ -1,4 +1,8 @@
+using System;
+using System.Configuration;
+using System.Drawing;
 using System.IO;
+using System.Reflection;
 using System.Windows.Forms;
 
 using TrackPLAN.BusinessComponents.Layout;
@@ -60,6 +64,25 @@ namespace TrackPLAN.Tests
         General.Catalogs[0].Active = true;
         Settings.Default.GlueDistance = glueDistance;
       }
+    }
+
+    [Fact]
+    public void SavedSettingsKeepTheValuesThatWereOnlyRead()
+    {
+      // The user.config of the test host, where Mono's settings provider keeps it once it has read.
+      Assert.NotNull(Settings.Default.UpdateUrl);
+      Type provider = typeof(SettingsProvider).Assembly.GetType("System.Configuration.CustomizableFileSettingsProvider");
+      string fileName = provider == null ? ConfigurationManager.OpenExeConfiguration(ConfigurationUserLevel.PerUserRoamingAndLocal).FilePath
+        : (string)provider.GetProperty("UserLocalFullPath", BindingFlags.NonPublic | BindingFlags.Static).GetValue(null);
+      File.Delete(fileName);
+      Settings.Default.Reload();
+      Assert.Equal(Color.Gainsboro, Settings.Default.GridLineColor);
+
+      Settings.Default.Save();
+
+      string saved = File.ReadAllText(fileName);
+      Assert.Contains("<value>Gainsboro</value>", saved);
+      Assert.Contains("<value>" + Settings.Default.Properties["UpdateUrl"].DefaultValue + "</value>", saved);
     }
   }
 }
