@@ -8,6 +8,7 @@ using TrackPLAN.ApplicationFramework.MostRecentlyUsed;
 using TrackPLAN.BusinessComponents.Context;
 using TrackPLAN.BusinessComponents.Layers;
 using TrackPLAN.BusinessComponents.Layout;
+using TrackPLAN.BusinessComponents.Property;
 using TrackPLAN.Properties;
 using TrackPLAN.UserInterface.Forms;
 using TrackPLAN.UserInterface.UserControls.Tools;
@@ -70,7 +71,7 @@ namespace TrackPLAN.Tests
     }
 
     [Fact]
-    public void LayersPanelAddsRaisesAndDeletesALayer()
+    public void LayersPanelAddsRaisesAndDeletesALayerWithItsTracks()
     {
       MainForm main = StartMainForm();
       ModuleFacade facade = NewLayout(main);
@@ -85,9 +86,14 @@ namespace TrackPLAN.Tests
       Click(layers, "btnRaiseLayer");
       Assert.Equal("Upper", ((Layer)facade.Layers[0]).Name);
 
+      // A selected piece on the deleted layer leaves the selection and the properties panel.
+      TestProgram.RightClick(main.ActiveMdiChild, 200, 150);
+      Click(main, "mnuEditSelectAll");
       TestProgram.Answer("MessageBoxForm", form => form.DialogResult = DialogResult.Yes);
       Click(layers, "btnDeleteLayer");
       Assert.Equal("Default", ((Layer)Assert.Single(facade.Layers)).Name);
+      Assert.Equal(0, facade.Selection.Count);
+      Assert.IsType<ModulePropBusComp>(TestProgram.Field<PropertyGrid>(main, "grdProperties").SelectedObject);
 
       // The last layer is kept.
       TestProgram.Field<ListView>(layers, "lsvLayers").Items[0].Selected = true;

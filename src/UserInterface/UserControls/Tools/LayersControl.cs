@@ -178,7 +178,9 @@ namespace TrackPLAN.UserInterface.UserControls.Tools
           // Confirmation
           if (MessageBox.Show(this, message, "TrackPLAN", MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes)
           {
-            _module.DeleteLayer(ModuleFacade.ZoomLevel, layer);
+            ModuleFacade.UnSelectLayerTracks(layer);
+            ModuleFacade.Invalidate(_module.DeleteLayer(ModuleFacade.ZoomLevel, layer));
+            ModuleFacade.SelectionChanged();
             Populate();
           }
         }
