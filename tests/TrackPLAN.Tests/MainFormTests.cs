@@ -308,14 +308,35 @@ namespace TrackPLAN.Tests
       Assert.Equal(2, facade.Selection.Count);
       Assert.All(facade.Selection.Items, item => Assert.Equal("S188", item.Track.Ref));
 
-      // With the panel active, Copy takes its piece rather than the selection.
+      // With the focus in the panel, Copy takes its piece rather than the selection.
       pieces.Items[1].Selected = true;
-      typeof(Control).GetMethod("OnEnter", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)
-        .Invoke(catalogs, new object[] { EventArgs.Empty });
+      pieces.Focus();
+      Assert.True(catalogs.ContainsFocus);
       Click(main, "mnuEditCopy");
       Click(main, "mnuEditPaste");
       Assert.Equal(4, facade.Module.Tracks.Count);
       Assert.Equal("R360", Assert.Single(facade.Selection.Items).Track.Ref);
+    }
+
+    [Fact]
+    public void CopyTakesTheLayoutsSelectionWhenTheFocusIsInTheLayout()
+    {
+      MainForm main = StartMainForm();
+      ModuleFacade facade = NewLayout(main, 200);
+      Click(main, "mnuEditSelectAll");
+      CatalogsControl catalogs = TestProgram.Field<CatalogsControl>(main, "catalogsControl");
+      TestProgram.Field<ListView>(catalogs, "lsvCatalogs").Items[1].Selected = true;
+      // The panel was entered before; under Mono the focus moving into the layout raises no Leave.
+      typeof(Control).GetMethod("OnEnter", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)
+        .Invoke(catalogs, new object[] { EventArgs.Empty });
+      main.ActiveMdiChild.Focus();
+
+      Click(main, "mnuEditCopy");
+      Click(main, "mnuEditPaste");
+
+      BusinessComponents.Track.TrackBusComp pasted = Assert.Single(facade.Selection.Items).Track;
+      Assert.Equal("S188", pasted.Ref);
+      Assert.Equal(450f, pasted.Origin.Point.X);
     }
 
     [Fact]

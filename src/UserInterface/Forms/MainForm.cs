@@ -265,11 +265,11 @@ namespace TrackPLAN.UserInterface.Forms
     }
 
     /// <summary>
-    /// Copies the catalogue panel's piece when that panel is active, else the selection.
+    /// Copies the catalogue panel's piece when that panel holds the focus, else the selection.
     /// </summary>
     private void mnuEditCopy_Click(object sender, EventArgs e)
     {
-      if (!catalogsControl.SaveToClipboard() && General.ModuleFacade != null)
+      if (!(catalogsControl.ContainsFocus && catalogsControl.SaveToClipboard()) && General.ModuleFacade != null)
       {
         General.ModuleFacade.CopyToClipboard();
       }

@@ -90,14 +90,14 @@ namespace TrackPLAN.UserInterface.UserControls.Tools
 
         private void lsvCatalogs_MouseDown(object sender, MouseEventArgs e)
         {
-            // Marks that a button was pressed here; the next mouse move starts a drag and clears
-            // the flag, so one press yields at most one drag.
+            // Marks that a button was pressed here; the next mouse move with the left button held
+            // starts a drag, and any move clears the flag, so one press yields at most one drag.
             _catalogDragAllowed = true;
         }
 
         private void lsvCatalogs_MouseMove(object sender, MouseEventArgs e)
         {
-            if (_catalogDragAllowed && lsvCatalogs.SelectedItems.Count > 0)
+            if (_catalogDragAllowed && e.Button == MouseButtons.Left && lsvCatalogs.SelectedItems.Count > 0)
             {
                 // The dragged data is the list item's Tag, which this control always treats as a
                 // TrackBusComp.
