@@ -177,16 +177,18 @@ namespace TrackPLAN.Tests
     public void LayoutIsExportedAsAnImage()
     {
       MainForm main = StartMainForm();
-      ModuleFacade facade = NewLayout(main, 200);
-      // Mono's GDI+ cannot clip regions much over 1400 x 1400 pixels.
-      facade.Module.Size = new Size(1000, 600);
+      ModuleFacade facade = NewLayout(main);
+      TestProgram.RightClick(main.ActiveMdiChild, 700, 800);
       string fileName = TestProgram.TempFile(".png");
 
       facade.SaveToFile(fileName);
 
-      using (Image image = Image.FromFile(fileName))
+      using (Bitmap image = new Bitmap(fileName))
       {
-        Assert.Equal(new Size(1000, 600), image.Size);
+        Assert.Equal(new Size(2000, 2000), image.Size);
+        // The straight piece runs 188 units right of its origin at (1400, 1600).
+        Assert.NotEqual(Color.White.ToArgb(), image.GetPixel(1494, 1600).ToArgb());
+        Assert.Equal(Color.White.ToArgb(), image.GetPixel(1494, 1500).ToArgb());
       }
       Assert.Equal("New layout", main.ActiveMdiChild.Text);
       Assert.True(facade.Module.IsModified);

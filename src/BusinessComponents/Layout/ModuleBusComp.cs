@@ -130,7 +130,17 @@ namespace TrackPLAN.BusinessComponents.Layout
             gfx.SmoothingMode = SmoothingMode.AntiAlias;
             gfx.PixelOffsetMode = PixelOffsetMode.HighQuality;
             gfx.FillRectangle(new SolidBrush(Color.White), new Rectangle(0, 0, img.Width, img.Height));
-            Draw(gfx, 1.0f);
+
+            // Drawn in square tiles of at most 1,000 pixels, each the visible bounds of its Draw:
+            // Mono's GDI+ crashes when it clips a region to a much larger picture.
+            for (int x = 0; x < img.Width; x += 1000)
+            {
+                for (int y = 0; y < img.Height; y += 1000)
+                {
+                    gfx.SetClip(new Rectangle(x, y, 1000, 1000));
+                    Draw(gfx, 1.0f);
+                }
+            }
 
             // The extension check ignores case. Any name that does not end in .jpg or .png is
             // saved as BMP, whatever its extension.
