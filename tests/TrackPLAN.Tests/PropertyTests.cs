@@ -1,10 +1,13 @@
 using System.ComponentModel;
 using System.Drawing;
+using System.Linq;
+using System.Windows.Forms;
 
 using TrackPLAN.ApplicationFramework.EventArguments;
 using TrackPLAN.BusinessComponents.Layout;
 using TrackPLAN.BusinessComponents.Property;
 using TrackPLAN.BusinessComponents.Track;
+using TrackPLAN.UserInterface.Forms;
 using Xunit;
 
 namespace TrackPLAN.Tests
@@ -40,6 +43,36 @@ namespace TrackPLAN.Tests
       Assert.NotNull(raised.DrawRegionBefore);
       // The ports follow the track.
       Assert.Equal(250f, track.Ports.Find(p => p.Location.IsNear(track.Origin, 0.01f)).Location.Point.X);
+    }
+
+    [Fact]
+    public void HoveredPortShowsItsOwnAngleAndPosition()
+    {
+      TestProgram.Start();
+      MainForm main = new MainForm();
+      main.Show();
+      TestProgram.Field<ToolStripItem>(main, "mnuFileNew").PerformClick();
+      General.CatalogTrack = General.Catalogs[0].Find(t => t.Ref == "R360");
+      Form layout = main.ActiveMdiChild;
+      TestProgram.RightClick(layout, 200, 150);
+      TrackBusComp track = General.ModuleFacade.Module.Tracks[0];
+      PortBusComp port = track.Ports[1];
+      // On the piece a few pixels from its far port, at the start zoom of 0.5.
+      PointF near = new PointF(port.Location.Point.X * 0.97f + track.Origin.Point.X * 0.03f, port.Location.Point.Y * 0.97f + track.Origin.Point.Y * 0.03f);
+      Point location = Point.Round(new PointF(near.X * 0.5f, near.Y * 0.5f));
+
+      TestProgram.Mouse(layout, "OnMouseMove", MouseButtons.None, location.X, location.Y);
+      TestProgram.Mouse(layout, "OnMouseDown", MouseButtons.Left, location.X, location.Y);
+      TestProgram.Mouse(layout, "OnMouseClick", MouseButtons.Left, location.X, location.Y);
+      TestProgram.Mouse(layout, "OnMouseUp", MouseButtons.Left, location.X, location.Y);
+
+      object properties = TestProgram.Field<PropertyGrid>(main, "grdProperties").SelectedObject;
+      Assert.IsType<PortPropBusComp>(properties);
+      PropertyDescriptorCollection items = TypeDescriptor.GetProperties(properties);
+      Assert.Equal(items.Count, items.Cast<PropertyDescriptor>().Select(item => item.Name).Distinct().Count());
+      Assert.Equal("Port angle", items["portangle"].DisplayName);
+      Assert.Equal(port.Location.RotAngle.Degrees, items["portangle"].GetValue(properties));
+      Assert.NotEqual(items["angle"].GetValue(properties), items["portangle"].GetValue(properties));
     }
 
     [Fact]

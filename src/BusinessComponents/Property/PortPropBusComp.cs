@@ -10,10 +10,10 @@ namespace TrackPLAN.BusinessComponents.Property
     {
         private const string InterfacePropertyBag = "port";
 
-        private const string PropertyCodeAngle = "angle";
-        private const string PropertyCodeX = "x";
-        private const string PropertyCodeY = "y";
-        private const string PropertyCodeElevation = "elevation";
+        private const string PropertyCodeAngle = "portangle";
+        private const string PropertyCodeX = "portx";
+        private const string PropertyCodeY = "porty";
+        private const string PropertyCodeElevation = "portelevation";
 
         PortBusComp _port;
         TrackPropBusComp _trackProps;
