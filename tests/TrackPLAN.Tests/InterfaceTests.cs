@@ -36,7 +36,7 @@ namespace TrackPLAN.Tests
       Assert.Equal("no_such_key", InterfaceHelper.GetString("MainForm", "no_such_key"));
 
       string displayName, description, category;
-      InterfaceHelper.GetPropertyStrings("port", "elevation", out displayName, out description, out category);
+      InterfaceHelper.GetPropertyStrings("port", "portelevation", out displayName, out description, out category);
       Assert.Equal("Port elevation", displayName);
       Assert.Equal("Port", category);
 
