@@ -1,10 +1,14 @@
+using System;
 using System.Drawing;
 using System.Globalization;
 using System.IO;
+using System.Reflection;
 using System.Threading;
 
+using TrackPLAN.BusinessComponents.Base;
 using TrackPLAN.BusinessComponents.Branch;
 using TrackPLAN.BusinessComponents.Geometry;
+using TrackPLAN.BusinessComponents.Helpers;
 using TrackPLAN.BusinessComponents.Layers;
 using TrackPLAN.BusinessComponents.Layout;
 using TrackPLAN.BusinessComponents.Track;
@@ -103,6 +107,29 @@ namespace TrackPLAN.Tests
     }
 
     [Fact]
+    public void ExtendedPieceLaysItsPartsEndToEnd()
+    {
+      TestProgram.Start();
+      string fileName = TestProgram.TempFile(".tpm");
+      File.WriteAllText(fileName, "<module version=\"0.1\" width=\"2000\" height=\"2000\"><layer name=\"A\">"
+        + "<track name=\"x\" catalog=\"std\" ref=\"X360\"><origin x=\"500\" y=\"500\" angle=\"90\"/>"
+        + "<branch x=\"10\" y=\"5\" direction=\"20\" radius=\"360\" angle=\"15\" shift=\"20\" extension=\"40\"/></track></layer></module>");
+      ModuleBusComp module = new ModuleBusComp();
+      Assert.True(module.LoadFromFile(fileName));
+      TrackBusComp track = module.Tracks[0];
+      ExtendedBranchBusComp branch = (ExtendedBranchBusComp)track.Items[0];
+
+      // On a turned piece whose branch is offset, each part starts where the one before it ends.
+      Assert.True(branch.CurveBranch.StartPoint(track.Origin).IsNear(branch.ShiftBranch.EndPoint(track.Origin), 0.01f));
+      Assert.True(branch.ExtensionBranch.StartPoint(track.Origin).IsNear(branch.CurveBranch.EndPoint(track.Origin), 0.01f));
+
+      // Turning the curve the other way takes the extension along when the piece is next placed.
+      branch.IsInverted = true;
+      branch.EndPoint(track.Origin);
+      Assert.True(branch.ExtensionBranch.StartPoint(track.Origin).IsNear(branch.CurveBranch.EndPoint(track.Origin), 0.01f));
+    }
+
+    [Fact]
     public void MovedTrackSnapsToTheNearPortAndJoinsIt()
     {
       TestProgram.Start();
@@ -152,6 +179,35 @@ namespace TrackPLAN.Tests
       Assert.Equal(20f, second.Branches[0].EndElevation, 3);
       Assert.Equal(30f, third.Branches[0].EndElevation, 3);
       Assert.Equal(0f, unselected.Branches[0].EndElevation);
+    }
+
+    [Fact]
+    public void RotationsTurnPositionAndHeadingTheSameWay()
+    {
+      // A point one unit ahead of an origin, turned with it by 120 degrees, is still one unit ahead.
+      BasePoint origin = new BasePoint(100, 100, 30, 0);
+      BasePoint point = origin.Clone();
+      point.Translate(origin.RotAngleDegrees, 1f);
+      point.Rotate(origin, 120f);
+      BasePoint expected = origin.Clone();
+      expected.Translate(150f, 1f);
+      Assert.True(point.IsNear(expected, 0.001f));
+      Assert.Equal(150f, point.RotAngleDegrees, 3);
+
+      // The single-coordinate rotations agree with RotateVector, whatever the quadrant.
+      StraightBranchBusComp item = new StraightBranchBusComp();
+      Func<string, object[], object> call = (name, args) =>
+        typeof(BaseItemBusComp).GetMethod(name, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(item, args);
+      object[] vector = { -3f, -4f, 50f, 0f, 0f };
+      call("RotateVector", vector);
+      Assert.Equal((float)vector[3], (float)call("RotateX", new object[] { -3f, -4f, 50f }), 3);
+      Assert.Equal((float)vector[4], (float)call("RotateY", new object[] { -3f, -4f, 50f }), 3);
+    }
+
+    [Fact]
+    public void RegionHelperClearsBeforeAnyUnion()
+    {
+      new RegionHelper().Clear();
     }
   }
 }

@@ -213,10 +213,9 @@ namespace TrackPLAN.BusinessComponents.Base
 
 			// get angle of vector originates in
 			BaseAngle oAngle = new BaseAngle();
-			// The length is zero for a zero vector, so the division yields NaN there. Asin only
-			// covers -1..1, so the starting angle is read from the ratio x/length and then turned
-			// by rotateAngle degrees.
-			oAngle.Asin = xCoord/fLength;
+			// The starting angle has sine x/length and cosine y/length; Atan2 reads it in its own
+			// quadrant, and it is then turned by rotateAngle degrees.
+			oAngle.Atan2(xCoord, yCoord);
 			oAngle.MoreDegrees(rotateAngle);
 
 			//return new X coordinate of rotation
@@ -238,9 +237,8 @@ namespace TrackPLAN.BusinessComponents.Base
 
 			// get angle of vector originates in
 			BaseAngle oAngle = new BaseAngle();
-			// Mirrors RotateX but reads the angle through Acos of y/length; a zero-length vector
-			// gives NaN here too.
-			oAngle.Acos = yCoord/fLength;
+			// The same starting angle as in RotateX.
+			oAngle.Atan2(xCoord, yCoord);
 			oAngle.MoreDegrees(rotateAngle);
 
 			//return new Y coordinate of rotation

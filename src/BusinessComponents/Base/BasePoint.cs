@@ -172,8 +172,10 @@ namespace TrackPLAN.BusinessComponents.Base
 
             BaseAngle angle = new BaseAngle(angleDegrees);
 
-            float xCartesianRotated = xCartesian * angle.Cos - yCartesian * angle.Sin;
-            float yCartesianRotated = xCartesian * angle.Sin + yCartesian * angle.Cos;
+            // Y grows downward on screen, so turning counterclockwise like the heading takes
+            // these signs.
+            float xCartesianRotated = xCartesian * angle.Cos + yCartesian * angle.Sin;
+            float yCartesianRotated = -xCartesian * angle.Sin + yCartesian * angle.Cos;
 
             _point = new PointF(origin.Point.X + xCartesianRotated, origin.Point.Y + yCartesianRotated);
             RotAngle.MoreDegrees(angleDegrees);

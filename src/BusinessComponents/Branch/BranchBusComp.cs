@@ -247,12 +247,15 @@ namespace TrackPLAN.BusinessComponents.Branch
 			// used for hit-testing and clipping; either can be shown on its own for inspection.
 			if(drawGripRegion == true)
 			{
-				dwgContext.Gfx.FillRegion(oBrush, GetGripRegion(dwgContext.RegionContext));
+				using (Region region = GetGripRegion(dwgContext.RegionContext))
+					dwgContext.Gfx.FillRegion(oBrush, region);
 			}
 			if(drawDrawRegion == true)
 			{
-				dwgContext.Gfx.FillRegion(oBrush, GetDrawRegion(dwgContext.RegionContext));
+				using (Region region = GetDrawRegion(dwgContext.RegionContext))
+					dwgContext.Gfx.FillRegion(oBrush, region);
 			}
+			oBrush.Dispose();
 		}
 
 		/// <summary>

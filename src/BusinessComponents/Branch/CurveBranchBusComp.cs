@@ -127,8 +127,10 @@ namespace TrackPLAN.BusinessComponents.Branch
         {
             TracingHelper.TraceClassMethod("Branch", ToString(rgContext.RefPoint));
             // Margin angle 0 makes the grip region match the track exactly.
-            GraphicsPath path = TiltedArc(StartPoint(rgContext.RefPoint), _angle.Degrees, _radius, _isInverted, rgContext.Catalog.TrackWidth, rgContext.ZoomLevel, 0);
-            return new Region(path);
+            using (GraphicsPath path = TiltedArc(StartPoint(rgContext.RefPoint), _angle.Degrees, _radius, _isInverted, rgContext.Catalog.TrackWidth, rgContext.ZoomLevel, 0))
+            {
+                return new Region(path);
+            }
         }
 
         public override Region GetDrawRegion(BaseRegionContext rgContext)
@@ -136,8 +138,10 @@ namespace TrackPLAN.BusinessComponents.Branch
             TracingHelper.TraceClassMethod("Branch", ToString(rgContext.RefPoint));
             // The width grows by 10 / ZoomLevel plan units, e.g. 5 at zoom 2. The 1-degree margin
             // extends the region past both ends, so the joints are repainted too.
-            GraphicsPath path = TiltedArc(StartPoint(rgContext.RefPoint), _angle.Degrees, _radius, _isInverted, rgContext.Catalog.TrackWidth + 10f / rgContext.ZoomLevel, rgContext.ZoomLevel, 1);
-            return new Region(path);
+            using (GraphicsPath path = TiltedArc(StartPoint(rgContext.RefPoint), _angle.Degrees, _radius, _isInverted, rgContext.Catalog.TrackWidth + 10f / rgContext.ZoomLevel, rgContext.ZoomLevel, 1))
+            {
+                return new Region(path);
+            }
         }
 
         protected override void DrawLeftTrackLine(CatalogDrawingContext dwgContext)

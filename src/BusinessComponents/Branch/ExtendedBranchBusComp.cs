@@ -45,9 +45,8 @@ namespace TrackPLAN.BusinessComponents.Branch
         public bool IsInverted
         {
             get { return _curveBranch.IsInverted; }
-            // Unlike Radius and Angle, this setter leaves the arrangement flag untouched, so the
-            // extension keeps the placement it had before.
-            set { _curveBranch.IsInverted = value; }
+            // Inverting moves the curve's end point, so the extension must be placed again.
+            set { _curveBranch.IsInverted = value; _needArrange = true; }
         }
         public float Shift
         {
@@ -160,9 +159,8 @@ namespace TrackPLAN.BusinessComponents.Branch
                                      float extension)
         {
             _needArrange = true;
-            // The constructor uses "greater than 0.01", while the setters drop lengths "less than
-            // 0.01", so exactly 0.01 is kept by a setter but not by a constructor.
-            if (shift > 0.01F)
+            // Like the setters, lengths below 0.01 are dropped and 0.01 itself is kept.
+            if (shift >= 0.01F)
             {
                 _shiftBranch = new StraightBranchBusComp(shift);
             }
@@ -172,7 +170,7 @@ namespace TrackPLAN.BusinessComponents.Branch
             }
             _curveBranch = new CurveBranchBusComp(radius, angle,
                                                   isInverted);
-            if (extension > 0.01F)
+            if (extension >= 0.01F)
             {
                 _extensionBranch = new StraightBranchBusComp(extension);
             }
@@ -203,7 +201,7 @@ namespace TrackPLAN.BusinessComponents.Branch
             : base(offsetX, offsetY, offsetAngle, noExit, isTunnel)
         {
             _needArrange = true;
-            if (shift > 0.01F)
+            if (shift >= 0.01F)
             {
                 _shiftBranch = new StraightBranchBusComp(shift);
             }
@@ -213,7 +211,7 @@ namespace TrackPLAN.BusinessComponents.Branch
             }
             _curveBranch = new CurveBranchBusComp(radius, angle,
                                                   isInverted);
-            if (extension > 0.01F)
+            if (extension >= 0.01F)
             {
                 _extensionBranch = new StraightBranchBusComp(extension);
             }
@@ -334,14 +332,16 @@ namespace TrackPLAN.BusinessComponents.Branch
 
         /// <summary>
         /// Lays the pieces end to end: lead-in at the branch offset, the curve after it, and the
-        /// extension at the curve's end. It only runs when the flag is set, so a later origin
-        /// passed here has no effect until something sets the flag again.
+        /// extension at the curve's end. It only runs when the flag is set; the offsets are kept in
+        /// the origin's own frame, so they hold for any later origin.
         /// </summary>
         private void ArrangeBranches(BasePoint origin)
         {
             if (_needArrange)
             {
                 BasePoint curveStartPoint;
+                float x;
+                float y;
                 if (_shiftBranch != null)
                 {
                     _shiftBranch.OffsetX = _offsetX;
@@ -351,11 +351,12 @@ namespace TrackPLAN.BusinessComponents.Branch
                     // into the inward-facing start of the next piece.
                     curveStartPoint = _shiftBranch.EndPoint(origin);
                     curveStartPoint.RotAngle.MoreDegrees(180.0F);
-                    // With a lead-in, the curve is placed at the lead-in's length along X with
-                    // offset Y 0 and the branch's offset angle.
-                    _curveBranch.OffsetX = _shiftBranch.Length;
-                    _curveBranch.OffsetY = 0.0F;
-                    _curveBranch.OffsetAngle = _offsetAngle;
+                    // With a lead-in, the curve starts at the lead-in's end point, turned back
+                    // into the origin's frame like the extension below.
+                    RotateVector(curveStartPoint.Point.X - origin.Point.X, curveStartPoint.Point.Y - origin.Point.Y, -origin.RotAngleDegrees, out x, out y);
+                    _curveBranch.OffsetX = x;
+                    _curveBranch.OffsetY = y;
+                    _curveBranch.OffsetAngle = curveStartPoint.RotAngle.SubDegrees(origin.RotAngleDegrees);
                 }
                 else
                 {
@@ -370,10 +371,12 @@ namespace TrackPLAN.BusinessComponents.Branch
                 extensionStartPoint.RotAngle.MoreDegrees(180.0F);
                 if (_extensionBranch != null)
                 {
-                    // Extension offsets are stored relative to the origin; for example, an end at
-                    // (150, 40) with an origin at (100, 0) gives offsets (50, 40).
-                    _extensionBranch.OffsetX = extensionStartPoint.Point.X - origin.Point.X;
-                    _extensionBranch.OffsetY = extensionStartPoint.Point.Y - origin.Point.Y;
+                    // Extension offsets are stored relative to the origin and turned back by its
+                    // angle; for example, an end at (150, 40) with an origin at (100, 0) and angle
+                    // 0 gives offsets (50, 40).
+                    RotateVector(extensionStartPoint.Point.X - origin.Point.X, extensionStartPoint.Point.Y - origin.Point.Y, -origin.RotAngleDegrees, out x, out y);
+                    _extensionBranch.OffsetX = x;
+                    _extensionBranch.OffsetY = y;
                     _extensionBranch.OffsetAngle = extensionStartPoint.RotAngle.SubDegrees(origin.RotAngleDegrees);
                 }
                 // Cleared even when no extension exists, so repeated draws skip the placement

@@ -121,14 +121,14 @@ namespace TrackPLAN.BusinessComponents.Branch
         {
             TracingHelper.TraceClassMethod("Branch", ToString(rgContext.RefPoint));
 
-            Region rg = new Region(
-                TiltedRectangle(
+            using (GraphicsPath path = TiltedRectangle(
                     StartPoint(rgContext.RefPoint),
                     EndPoint(rgContext.RefPoint),
                     rgContext.Catalog.TrackWidth,
-                    rgContext.ZoomLevel));
-
-            return rg;
+                    rgContext.ZoomLevel))
+            {
+                return new Region(path);
+            }
         }
 
         /// <summary>
@@ -149,14 +149,14 @@ namespace TrackPLAN.BusinessComponents.Branch
             rightEnd.Translate(rightEnd.RotAngleDegrees + 180, offset);
             leftEnd.Translate(rightEnd.RotAngleDegrees, offset);
 
-            Region rg = new Region(
-                TiltedRectangle(
+            using (GraphicsPath path = TiltedRectangle(
                     rightEnd,
                     leftEnd,
                     rgContext.Catalog.TrackWidth + 2 * offset,
-                    rgContext.ZoomLevel));
-
-            return rg;
+                    rgContext.ZoomLevel))
+            {
+                return new Region(path);
+            }
         }
 
         /// <summary>

@@ -54,13 +54,19 @@ namespace TrackPLAN.BusinessComponents.Geometry
 
     public override Region GetGripRegion (BaseRegionContext rgContext)
     {
-      return new Region (Circle (StartPoint (rgContext.RefPoint), _radius, rgContext.ZoomLevel));
+      using (GraphicsPath path = Circle (StartPoint (rgContext.RefPoint), _radius, rgContext.ZoomLevel))
+      {
+        return new Region (path);
+      }
     }
 
     public override Region GetDrawRegion (BaseRegionContext rgContext)
     {
       // Same 5 pixel margin as a rectangle.
-      return new Region (Circle (StartPoint (rgContext.RefPoint), _radius + 5f / rgContext.ZoomLevel, rgContext.ZoomLevel));
+      using (GraphicsPath path = Circle (StartPoint (rgContext.RefPoint), _radius + 5f / rgContext.ZoomLevel, rgContext.ZoomLevel))
+      {
+        return new Region (path);
+      }
     }
 
     protected override void DrawGeometry (BaseDrawingContext dwgContext)
@@ -68,6 +74,7 @@ namespace TrackPLAN.BusinessComponents.Geometry
       GraphicsPath path = Circle (StartPoint (dwgContext.RefPoint), _radius, dwgContext.ZoomLevel);
       dwgContext.Gfx.FillPath (dwgContext.Brush, path);
       dwgContext.Gfx.DrawPath (dwgContext.Pen, path);
+      path.Dispose ();
     }
 
     private GraphicsPath Circle (BasePoint center, float radius, float zoomLevel)

@@ -133,7 +133,10 @@ namespace TrackPLAN.BusinessComponents.Geometry
             // so it is never drawn twice.
             if (_isForeground)
             {
-                DrawGeometry(GetLocalContext(dwgContext));
+                BaseDrawingContext localContext = GetLocalContext(dwgContext);
+                DrawGeometry(localContext);
+                localContext.Pen.Dispose();
+                localContext.Brush.Dispose();
             }
         }
 
@@ -145,7 +148,10 @@ namespace TrackPLAN.BusinessComponents.Geometry
         {
             if (!_isForeground)
             {
-                DrawGeometry(GetLocalContext(dwgContext));
+                BaseDrawingContext localContext = GetLocalContext(dwgContext);
+                DrawGeometry(localContext);
+                localContext.Pen.Dispose();
+                localContext.Brush.Dispose();
             }
         }
 

@@ -124,8 +124,10 @@ namespace TrackPLAN.BusinessComponents.Geometry
     public override Region GetGripRegion (BaseRegionContext rgContext)
     {
       // Grips use the exact outline, without the margin added for drawing.
-      GraphicsPath path = TiltedRectangle (StartPoint (rgContext.RefPoint), _length, _width, rgContext.ZoomLevel);
-      return new Region (path);
+      using (GraphicsPath path = TiltedRectangle (StartPoint (rgContext.RefPoint), _length, _width, rgContext.ZoomLevel))
+      {
+        return new Region (path);
+      }
     }
 
     /// <summary>
@@ -145,8 +147,10 @@ namespace TrackPLAN.BusinessComponents.Geometry
       startPoint.Translate (startPoint.RotAngleDegrees + 270f, offset);
       // Each dimension grows by the margin on both sides; a 100 by 40 rectangle at zoom 2 becomes
       // 105 by 45.
-      GraphicsPath path = TiltedRectangle (startPoint, _length + 2 * offset, _width + 2 * offset, rgContext.ZoomLevel);
-      return new Region (path);
+      using (GraphicsPath path = TiltedRectangle (startPoint, _length + 2 * offset, _width + 2 * offset, rgContext.ZoomLevel))
+      {
+        return new Region (path);
+      }
     }
 
     /// <summary>
@@ -170,6 +174,7 @@ namespace TrackPLAN.BusinessComponents.Geometry
       // Drawing.
       dwgContext.Gfx.FillPath (dwgContext.Brush, path);
       dwgContext.Gfx.DrawPath (dwgContext.Pen, path);
+      path.Dispose ();
     }
 
     /// <summary>

@@ -27,7 +27,8 @@ namespace TrackPLAN.BusinessComponents.Geometry3D
 
     public override IList<GeometryModel3D> GetModels (Brush brush)
     {
-      GeometryModel3D model = GetRectangularPrismModel (new BasePoint (_corners[0]), new BasePoint (_corners[3]), _elevation,
+      // Passed as the straight prisms pass theirs, so GetMesh meets the corners in turn: 0, 1, 2, 3.
+      GeometryModel3D model = GetRectangularPrismModel (new BasePoint (_corners[3]), new BasePoint (_corners[0]), _elevation,
                                                         new BasePoint (_corners[2]), new BasePoint (_corners[1]), _elevation, _thickness, brush);
       return new List<GeometryModel3D> { model };
     }

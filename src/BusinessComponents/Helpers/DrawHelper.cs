@@ -34,6 +34,10 @@ namespace TrackPLAN.BusinessComponents.Helpers
 
             Brush foreBrush = new SolidBrush(foreColor);
             gfx.DrawString(text, font, foreBrush, center.X, center.Y);
+
+            foreBrush.Dispose();
+            backBrush.Dispose();
+            font.Dispose();
         }
 
         #endregion

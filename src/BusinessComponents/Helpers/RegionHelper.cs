@@ -50,7 +50,7 @@ namespace TrackPLAN.BusinessComponents.Helpers {
         public void Union(Region region) {
             if (this._region == null) {
                 // The first region is adopted, not copied. Later unions change the caller's
-                // object, and Clear empties it.
+                // object, and Clear releases it.
                 this._region = region;
             }
             else {
@@ -59,8 +59,10 @@ namespace TrackPLAN.BusinessComponents.Helpers {
         }
         /// <summary>Releases region and affect null Region to internal region</summary>
         public void Clear() {
-            // Requires at least one prior Union, because _region is still null before that.
-            this._region.MakeEmpty();
+            // Before any Union there is no region to release.
+            if (this._region != null) {
+                this._region.Dispose();
+            }
             this._region = null;
         }
 
@@ -73,8 +75,8 @@ namespace TrackPLAN.BusinessComponents.Helpers {
             // Approximation of the text size
             SizeF size;
             // World units make height the same scale as the drawing coordinates.
-            Font font = new Font("Arial", height, style, GraphicsUnit.World);
             // The screen device context lets text be measured without any control.
+            using (Font font = new Font("Arial", height, style, GraphicsUnit.World))
             using (var graphics = Graphics.FromHwnd(IntPtr.Zero)) {
                 size = graphics.MeasureString(text, font);
             }

@@ -49,9 +49,9 @@ namespace TrackPLAN.BusinessComponents.Helpers
 
 			byte[] bResponse = oClient.UploadValues(url, "POST", args);
 
-			// The response bytes are always decoded as ASCII, so any non-ASCII characters do not
-			// come back intact.
-			return Encoding.ASCII.GetString(bResponse);
+			// The response bytes are decoded as UTF-8, which keeps ASCII as it is and non-ASCII
+			// characters intact.
+			return Encoding.UTF8.GetString(bResponse);
 		}
 
 		/// <summary>
@@ -107,16 +107,14 @@ namespace TrackPLAN.BusinessComponents.Helpers
 			HttpWebRequest oRequest = (HttpWebRequest)WebRequest.Create(Url);
 			oRequest.UserAgent = ".NET Framework/2.0";
 			oRequest.Referer = "http://www.example.com/";
-			// A fixed user agent and referer are sent here, and the objects are closed only when
-			// no exception is thrown.
-			WebResponse oResponse = oRequest.GetResponse();
-			Stream oStream = oResponse.GetResponseStream();
-			StreamReader oReader = new StreamReader(oStream);
-			string sWebPageContent = oReader.ReadToEnd();
-			oReader.Close();
-			oStream.Close();
-			oResponse.Close();
-			return sWebPageContent;
+			// A fixed user agent and referer are sent here, and the objects are closed even when
+			// reading throws.
+			using (WebResponse oResponse = oRequest.GetResponse())
+			using (Stream oStream = oResponse.GetResponseStream())
+			using (StreamReader oReader = new StreamReader(oStream))
+			{
+				return oReader.ReadToEnd();
+			}
 		}
 	
 	}

@@ -346,6 +346,7 @@ namespace TrackPLAN.BusinessComponents.Track
 
             BaseDrawingContext dwgContext = new BaseDrawingContext(gfx, zoomLevel, stroke, background);
             Draw(dwgContext);
+            background.Dispose();
         }
 
         /// <summary>
