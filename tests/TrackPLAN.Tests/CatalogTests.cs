@@ -1,3 +1,4 @@
+using System;
 using System.Collections.Generic;
 using System.IO;
 
@@ -47,7 +48,7 @@ namespace TrackPLAN.Tests
     }
 
     [Fact]
-    public void FolderWithoutValidCatalogueGivesNone()
+    public void CatalogueFilesThatCannotBeReadAreSkipped()
     {
       string folder = TestProgram.TempFile("");
       Directory.CreateDirectory(folder);
@@ -56,6 +57,12 @@ namespace TrackPLAN.Tests
 
       Assert.Empty(CatalogListBusComp.LoadCatalogs(folder));
       Assert.Empty(CatalogListBusComp.LoadCatalogs(Path.Combine(folder, "missing")));
+
+      // A colour out of range spoils its own catalogue only.
+      File.WriteAllText(Path.Combine(folder, "colour.tpc"), "<catalog ref=\"bad\">"
+        + "<track ref=\"B\"><geometry length=\"10\" width=\"10\"><fillcolor r=\"300\" g=\"0\" b=\"0\"/></geometry></track></catalog>");
+      File.Copy(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Standard.tpc"), Path.Combine(folder, "Standard.tpc"));
+      Assert.Equal("std", Assert.Single(CatalogListBusComp.LoadCatalogs(folder)).Profile.Reference);
     }
 
     [Fact]
@@ -77,6 +84,19 @@ namespace TrackPLAN.Tests
       loaded.Remove(new StockItem { CatalogRef = "std", TrackRef = "S188", Count = 1 });
       Assert.Equal(0, loaded.GetCount("std", "S188"));
       Assert.Equal(0, StockBusComp.LoadStock(TestProgram.TempFile(".tps")).Count);
+
+      // A plain file name is saved in the current folder.
+      string current = Directory.GetCurrentDirectory();
+      Directory.SetCurrentDirectory(Path.GetDirectoryName(fileName));
+      try
+      {
+        StockBusComp.SaveStock("plain.tps", stock);
+      }
+      finally
+      {
+        Directory.SetCurrentDirectory(current);
+      }
+      Assert.Equal(12, StockBusComp.LoadStock(Path.Combine(Path.GetDirectoryName(fileName), "plain.tps")).GetCount("std", "S188"));
     }
   }
 }

@@ -119,6 +119,11 @@ namespace TrackPLAN.Tests
       Assert.Equal(2, facade.Selection.Count);
       // Pasted pieces are put 50 units off their place.
       Assert.Contains(facade.Module.Tracks, t => t.Origin.Point.X == 250f);
+
+      // Turned about its origin, the pasted selection keeps its first piece in place.
+      PointF first = facade.Selection.First.Origin.Point;
+      facade.Selection.Origin = new BusinessComponents.Base.BasePoint(facade.Selection.Origin.Point, 90f, 0f);
+      Assert.Equal(first, facade.Selection.First.Origin.Point);
     }
 
     [Fact]

@@ -4,6 +4,7 @@ using System.Globalization;
 using System.IO;
 using System.Reflection;
 using System.Threading;
+using System.Threading.Tasks;
 
 using TrackPLAN.BusinessComponents.Base;
 using TrackPLAN.BusinessComponents.Branch;
@@ -102,8 +103,14 @@ namespace TrackPLAN.Tests
         + "<track name=\"x\" catalog=\"std\" ref=\"NOPE\"><origin x=\"0\" y=\"0\" angle=\"0\"/></track></layer></module>");
       Assert.False(new ModuleBusComp().LoadFromFile(fileName));
 
+      // A file of another version leaves the open layout as it was, still changed and under its own name.
       File.WriteAllText(fileName, "<module version=\"9.9\"/>");
-      Assert.False(new ModuleBusComp().LoadFromFile(fileName));
+      ModuleBusComp module = new ModuleBusComp("Ground");
+      Insert(module, "S188", 100, 100);
+      Assert.False(module.LoadFromFile(fileName));
+      Assert.NotEqual(fileName, module.Filename);
+      Assert.True(module.IsModified);
+      Assert.Single(module.Tracks);
     }
 
     [Fact]
@@ -179,6 +186,38 @@ namespace TrackPLAN.Tests
       Assert.Equal(20f, second.Branches[0].EndElevation, 3);
       Assert.Equal(30f, third.Branches[0].EndElevation, 3);
       Assert.Equal(0f, unselected.Branches[0].EndElevation);
+
+      // Selected pieces that close into a loop are each walked once.
+      unselected.Ports[1].Connect(first.Ports[0], true);
+      selection.Add(unselected);
+      Assert.True(Task.Run(() => module.CalculateSlope(second, 1f)).Wait(10000));
+    }
+
+    [Fact]
+    public void ShiftClickSelectsTheShortestRouteToTheSelection()
+    {
+      TestProgram.Start();
+      ModuleBusComp module = new ModuleBusComp("Ground");
+      TrackBusComp start = Insert(module, "S188", 100, 100);
+      TrackBusComp junction = Insert(module, "WL", 300, 100);
+      TrackBusComp detour = Insert(module, "S188", 600, 100);
+      TrackBusComp meeting = Insert(module, "WL", 900, 100);
+      TrackBusComp selected = Insert(module, "S188", 1200, 100);
+      // The junction's straight exit leads round by the detour to the meeting turnout; its curved
+      // exit leads there directly.
+      start.Ports[1].Connect(junction.Ports[0], true);
+      junction.Ports[1].Connect(detour.Ports[0], true);
+      detour.Ports[1].Connect(meeting.Ports[1], true);
+      junction.Ports[2].Connect(meeting.Ports[2], true);
+      meeting.Ports[0].Connect(selected.Ports[0], true);
+      Region region;
+      module.SelectTrack(selected, true, 1f, false, out region);
+
+      module.SelectTrack(start, false, 1f, true, out region);
+
+      Assert.Equal(TrackState.TrackStateSelected, meeting.State);
+      Assert.Equal(TrackState.TrackStateSelected, junction.State);
+      Assert.Equal(TrackState.TrackStateNone, detour.State);
     }
 
     [Fact]

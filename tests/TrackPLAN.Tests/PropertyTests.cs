@@ -1,7 +1,10 @@
+using System;
 using System.ComponentModel;
 using System.Drawing;
+using System.Drawing.Design;
 using System.Linq;
 using System.Windows.Forms;
+using System.Windows.Forms.Design;
 
 using TrackPLAN.ApplicationFramework.EventArguments;
 using TrackPLAN.BusinessComponents.Layout;
@@ -73,6 +76,37 @@ namespace TrackPLAN.Tests
       Assert.Equal("Port angle", items["portangle"].DisplayName);
       Assert.Equal(port.Location.RotAngle.Degrees, items["portangle"].GetValue(properties));
       Assert.NotEqual(items["angle"].GetValue(properties), items["portangle"].GetValue(properties));
+    }
+
+    /// <summary>
+    /// The property grid's side of a drop-down that the user closes by clicking elsewhere.
+    /// </summary>
+    private class DropDownClosedUnchosen : ITypeDescriptorContext, IWindowsFormsEditorService
+    {
+      public IContainer Container { get { return null; } }
+      public object Instance { get { return null; } }
+      public PropertyDescriptor PropertyDescriptor { get { return null; } }
+      public bool OnComponentChanging() { return true; }
+      public void OnComponentChanged() { }
+      public object GetService(Type serviceType) { return this; }
+      public void CloseDropDown() { }
+      public void DropDownControl(Control control) { }
+      public DialogResult ShowDialog(Form dialog) { return DialogResult.Cancel; }
+    }
+
+    [Fact]
+    public void TunnelDropDownClosedWithoutAChoiceKeepsTheValue()
+    {
+      Region region;
+      TrackBusComp track = TestProgram.Piece("S188");
+      new ModuleBusComp("Ground").InsertTrack(new Point(100, 100), track, 1f, out region);
+      track.IsTunnel = true;
+      TrackPropBusComp properties = new TrackPropBusComp(track);
+      PropertyDescriptor tunnel = TypeDescriptor.GetProperties(properties)["tunnel"];
+      UITypeEditor editor = (UITypeEditor)tunnel.GetEditor(typeof(UITypeEditor));
+      DropDownClosedUnchosen grid = new DropDownClosedUnchosen();
+
+      Assert.Equal(true, editor.EditValue(grid, grid, tunnel.GetValue(properties)));
     }
 
     [Fact]

@@ -195,8 +195,8 @@ namespace TrackPLAN.BusinessComponents.Catalog
         public static void SaveStock(String xmlFileName, StockBusComp stock)
         {
             // The target folder is created first so saving into a new directory does not fail;
-            // existing folders are left alone.
-            Directory.CreateDirectory(Path.GetDirectoryName(xmlFileName));
+            // existing folders are left alone. A plain file name has the current folder.
+            Directory.CreateDirectory(Path.GetDirectoryName(Path.GetFullPath(xmlFileName)));
             StockDal.SaveStock(xmlFileName, stock);
         }
 

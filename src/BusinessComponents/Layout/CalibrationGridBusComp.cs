@@ -54,6 +54,7 @@ namespace TrackPLAN.BusinessComponents.Layout
                 gfx.DrawLine(oGridPen, fOffset, rect.Top, fOffset, rect.Bottom);
                 fOffset += fLineSpacing;
             }
+            oGridPen.Dispose();
         }
 
 		private static void DrawHoriz(Graphics gfx, float zoomLevel, RectangleF rect, float lineSpacing, Color lineColor)
@@ -77,6 +78,7 @@ namespace TrackPLAN.BusinessComponents.Layout
                 gfx.DrawLine(oGridPen, rect.Left, fOffset, rect.Right, fOffset);
                 fOffset += fLineSpacing;
             }
+            oGridPen.Dispose();
         }
 	}
 	#endregion Class Declaration

@@ -129,7 +129,7 @@ namespace TrackPLAN.BusinessComponents.Layout
             Graphics gfx = Graphics.FromImage(img);
             gfx.SmoothingMode = SmoothingMode.AntiAlias;
             gfx.PixelOffsetMode = PixelOffsetMode.HighQuality;
-            gfx.FillRectangle(new SolidBrush(Color.White), new Rectangle(0, 0, img.Width, img.Height));
+            gfx.FillRectangle(Brushes.White, new Rectangle(0, 0, img.Width, img.Height));
 
             // Drawn in square tiles of at most 1,000 pixels, each the visible bounds of its Draw:
             // Mono's GDI+ crashes when it clips a region to a much larger picture.
@@ -141,20 +141,28 @@ namespace TrackPLAN.BusinessComponents.Layout
                     Draw(gfx, 1.0f);
                 }
             }
+            gfx.Dispose();
 
             // The extension check ignores case. Any name that does not end in .jpg or .png is
-            // saved as BMP, whatever its extension.
-            if (imgFileName.ToUpper().EndsWith(".JPG"))
+            // saved as BMP, whatever its extension. The bitmap is released even when saving fails.
+            try
             {
-                img.Save(imgFileName, ImageFormat.Jpeg);
+                if (imgFileName.ToUpper().EndsWith(".JPG"))
+                {
+                    img.Save(imgFileName, ImageFormat.Jpeg);
+                }
+                else if (imgFileName.ToUpper().EndsWith(".PNG"))
+                {
+                    img.Save(imgFileName, ImageFormat.Png);
+                }
+                else
+                {
+                    img.Save(imgFileName, ImageFormat.Bmp);
+                }
             }
-            else if (imgFileName.ToUpper().EndsWith(".PNG"))
+            finally
             {
-                img.Save(imgFileName, ImageFormat.Png);
-            }
-            else
-            {
-                img.Save(imgFileName, ImageFormat.Bmp);
+                img.Dispose();
             }
         }
 

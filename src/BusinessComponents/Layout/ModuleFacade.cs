@@ -592,7 +592,8 @@ namespace TrackPLAN.BusinessComponents.Layout
 
                 // Ctrl adds to the selection, and no modifier replaces it. The last argument
                 // carries the tool's inside mode.
-                _module.Select(_selection, _moduleControl.CreateGraphics(), _zoomLevel, _selectionTool.SelectionRect, ctrl, !shift && !ctrl, _selectionTool.Inside);
+                using (Graphics gfx = _moduleControl.CreateGraphics())
+                    _module.Select(_selection, gfx, _zoomLevel, _selectionTool.SelectionRect, ctrl, !shift && !ctrl, _selectionTool.Inside);
                 _selectionTool = null;
                 SelectionChanged();
                 Invalidate();
@@ -698,6 +699,7 @@ namespace TrackPLAN.BusinessComponents.Layout
             float moduleCoordsY = _moduleControl.AutoScrollMinSize.Height - location.Y;
             General.MainForm.SetCoords((float)location.X / _zoomLevel, moduleCoordsY / _zoomLevel);
             General.MainForm.SetSelection(_selectionTool, _zoomLevel);
+            gfx.Dispose();
         }
 
         private void ControlPaint(object sender, PaintEventArgs e)
@@ -707,6 +709,7 @@ namespace TrackPLAN.BusinessComponents.Layout
                 // Drawing uses absolute coordinates, and the transform applies the scroll offset.
                 Matrix autoScroll = new Matrix(1, 0, 0, 1, _moduleControl.AutoScrollPosition.X, _moduleControl.AutoScrollPosition.Y);
                 e.Graphics.Transform = autoScroll;
+                autoScroll.Dispose();
 
                 Rectangle clipRect = e.ClipRectangle;
                 // The clip rectangle is in client coordinates. It is shifted into absolute
@@ -914,7 +917,7 @@ namespace TrackPLAN.BusinessComponents.Layout
 
         private void DrawModuleBorders(Graphics gfx, float zoomLevel, Rectangle clipRect)
         {
-            gfx.DrawRectangle(new Pen(Color.Black, 1), 0, 0, _module.Size.Width * zoomLevel, _module.Size.Height * zoomLevel);
+            gfx.DrawRectangle(Pens.Black, 0, 0, _module.Size.Width * zoomLevel, _module.Size.Height * zoomLevel);
         }
 
         private void DrawCalibrationGrid(Graphics gfx, float zoomLevel, Rectangle clipRect)

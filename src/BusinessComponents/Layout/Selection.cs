@@ -128,6 +128,7 @@ namespace TrackPLAN.BusinessComponents.Layout
 
 		public Selection()
 		{
+			_origin = new BasePoint();
 			_trackItems = new List<SelectionItem>();
 			_ports = new List<PortBusComp>();
 		}
@@ -238,6 +239,8 @@ namespace TrackPLAN.BusinessComponents.Layout
 				// Alpha 127 of 255 gives a roughly half-transparent highlight over the tracks.
 				Brush fillBrush = new SolidBrush(Color.FromArgb(127, Color.Yellow));
 				gfx.FillRegion(fillBrush, gripRegion);
+				fillBrush.Dispose();
+				gripRegion.Dispose();
 			}
 		}
 
@@ -249,6 +252,7 @@ namespace TrackPLAN.BusinessComponents.Layout
 			BaseDrawingContext dwgContext = new BaseDrawingContext(gfx, zoomLevel, Pens.DarkOrange, new SolidBrush(Color.LightPink));
 
 			_ports.ForEach(port => { port.Draw(dwgContext); });
+			dwgContext.Brush.Dispose();
 		}
 
 		#endregion
@@ -260,9 +264,11 @@ namespace TrackPLAN.BusinessComponents.Layout
 
 		public bool Intersect(RectangleF rect, Graphics gfx, float zoomLevel)
 		{
-			Region drawRegion = GetDrawRegion(zoomLevel);
-			drawRegion.Intersect(rect);
-			return !drawRegion.IsEmpty(gfx);
+			using (Region drawRegion = GetDrawRegion(zoomLevel))
+			{
+				drawRegion.Intersect(rect);
+				return !drawRegion.IsEmpty(gfx);
+			}
 		}
 		
 		#endregion
@@ -276,9 +282,11 @@ namespace TrackPLAN.BusinessComponents.Layout
 		{
 			if (inside)
 			{
-				Region drawRegion = GetDrawRegion(zoomLevel);
-				drawRegion.Exclude(rect);
-				return drawRegion.IsEmpty(gfx);
+				using (Region drawRegion = GetDrawRegion(zoomLevel))
+				{
+					drawRegion.Exclude(rect);
+					return drawRegion.IsEmpty(gfx);
+				}
 			}
 			else
 			{
@@ -294,6 +302,8 @@ namespace TrackPLAN.BusinessComponents.Layout
 
 		public void Move(float deltaX, float deltaY)
 		{
+			// The origin moves with the tracks, so later offsets are taken from where they are.
+			_origin.Offset(deltaX, deltaY);
 			_trackItems.ForEach(item => { item.Track.Move(deltaX, deltaY, false, true); });
 			BuildPorts();
 		}

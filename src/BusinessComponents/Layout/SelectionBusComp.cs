@@ -106,6 +106,7 @@ namespace TrackPLAN.BusinessComponents.Layout
             Pen blackDotted = new Pen(Color.Black, 0);
             blackDotted.DashStyle = DashStyle.Dot;
             gfx.DrawRectangle(blackDotted, selectionRect);
+            blackDotted.Dispose();
         }
     }
 }

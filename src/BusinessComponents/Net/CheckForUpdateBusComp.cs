@@ -96,9 +96,14 @@ namespace TrackPLAN.BusinessComponents.Net
             string updtVersion = XmlHelper.GetValue(xDoc, XmlHelper.GetPath(NodeCodeUpdate, NodeCodeProduct, AttrCodeVersion), string.Empty);
             string currentVersion = Application.ProductVersion;
 
-            // The versions are compared as strings for equality only. Any difference, higher or
-            // lower, counts as an update being available.
-            if (updtVersion != currentVersion)
+            // A response without a version is an empty answer. Only a higher version than the
+            // installed one counts as an update being available; build metadata after a '+' takes
+            // no part in the order.
+            if (string.IsNullOrEmpty(updtVersion))
+            {
+                MessageBox.Show(InterfaceHelper.GetString(MainFormName, CheckUpdateFailed), "TrackPLAN", MessageBoxButtons.OK, MessageBoxIcon.Warning);
+            }
+            else if (new System.Version(updtVersion.Split('+')[0]) > new System.Version(currentVersion.Split('+')[0]))
             {
                 string msgAvail = InterfaceHelper.GetString(MainFormName, CheckUpdateAvail);
                 // The localized text takes the remote version as its {0} placeholder.
@@ -108,7 +113,7 @@ namespace TrackPLAN.BusinessComponents.Net
             else
             {
                 string msgUpToDate = InterfaceHelper.GetString(MainFormName, CheckUpdateUpToDate);
-                msgUpToDate = string.Format(msgUpToDate, updtVersion);
+                msgUpToDate = string.Format(msgUpToDate, currentVersion);
                 MessageBox.Show(msgUpToDate, "TrackPLAN", MessageBoxButtons.OK, MessageBoxIcon.Information);
             }
         }

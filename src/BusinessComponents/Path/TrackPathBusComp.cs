@@ -114,6 +114,9 @@ namespace TrackPLAN.BusinessComponents.Path
                     BranchPort partialBranchPort = GetSelectedBranch(partialTrack, partialPort);
                     PortBusComp savedPort = partialPort;
                     List<BranchPort> computedPaths = new List<BranchPort>();
+                    // A track whose branch is already recorded ends a walk, so a selection that
+                    // closes into a loop is walked once.
+                    Func<TrackBusComp, bool> isVisited = track => computedPaths.Exists(x => track.Branches.Contains(x.Branch));
                     // First walk: from refTrack away from savedPort's neighbour, recording the
                     // branch taken on each selected track.
                     while (true)
@@ -130,8 +133,9 @@ namespace TrackPLAN.BusinessComponents.Path
                             partialPort = oppositePort.ConnectedPort;
                         }
 
-                        // A null opposite port or an unselected neighbour ends the walk.
-                        if (partialTrack == null || partialTrack.State != TrackState.TrackStateSelected)
+                        // A null opposite port, an unselected neighbour or a visited track ends the
+                        // walk.
+                        if (partialTrack == null || partialTrack.State != TrackState.TrackStateSelected || isVisited(partialTrack))
                             break;
                     }
 
@@ -146,7 +150,7 @@ namespace TrackPLAN.BusinessComponents.Path
                         partialPort = savedPort.ConnectedPort;
                     }
 
-                    if (partialTrack != null && partialTrack.State == TrackState.TrackStateSelected)
+                    if (partialTrack != null && partialTrack.State == TrackState.TrackStateSelected && !isVisited(partialTrack))
                     {
                         while (true)
                         {
@@ -160,7 +164,7 @@ namespace TrackPLAN.BusinessComponents.Path
                                 partialPort = oppositePort.ConnectedPort;
                             }
 
-                            if (partialTrack == null || partialTrack.State != TrackState.TrackStateSelected)
+                            if (partialTrack == null || partialTrack.State != TrackState.TrackStateSelected || isVisited(partialTrack))
                                 break;
                         }
                     }
@@ -192,9 +196,9 @@ namespace TrackPLAN.BusinessComponents.Path
                 bool firstTime = false;
                 foreach (PortBusComp port in track.Ports)
                 {
-                    // Skipping tracks already in the path keeps loops in the network from
-                    // recursing forever.
-                    if (!Object.ReferenceEquals(port, fromPort) && port.IsConnected && !path.Exists(port.ConnectedTrack))
+                    // Skipping tracks already in the path as it stood at this track keeps loops in
+                    // the network from recursing forever, whatever the first onward port added.
+                    if (!Object.ReferenceEquals(port, fromPort) && port.IsConnected && !partialPathToSelection.Exists(port.ConnectedTrack))
                     {
                         if (firstTime == true)
                         {

@@ -17,8 +17,12 @@ namespace TrackPLAN.BusinessComponents.Property
         /// </summary>
         protected override object GetDataObjectSelected(ITypeDescriptorContext context)
         {
-            // Maps the selection back to a boolean by comparing with the localized "yes" string,
-            // so any item other than that string, including no selection, yields false.
+            // No selection (the drop-down closed without a choice) gives null, which keeps the old
+            // value; an item maps back to a boolean by comparing with the localized "yes" string.
+            if (this.ListBox.SelectedItem == null)
+            {
+                return null;
+            }
             return (string)this.ListBox.SelectedItem == InterfaceHelper.GetString("MainForm", "global_yes");
         }
 

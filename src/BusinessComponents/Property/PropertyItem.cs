@@ -201,7 +201,8 @@ namespace TrackPLAN.BusinessComponents.Property
     /// <param name="component">Element sélectionné.</param>
     public override void ResetValue(object component)
     {
-      _value = _defaultValue;
+      // Set like an edited value, so ValueChanged takes the default to the track or selection.
+      SetValue(component, _defaultValue);
     }
 
     /// <summary>

@@ -58,7 +58,7 @@ namespace TrackPLAN.DataAccess.Catalog
 
         /// <summary>
         /// Returns an empty list when the folder is missing or holds no usable catalogue; files
-        /// failing the root check are skipped silently.
+        /// failing the root check or failing to load are skipped silently.
         /// </summary>
         public static CatalogListBusComp LoadCatalogs(String path) 
         {
@@ -70,11 +70,18 @@ namespace TrackPLAN.DataAccess.Catalog
                 DirectoryInfo di = new DirectoryInfo(path);
                 foreach (FileInfo fi in di.GetFiles("*." + CatalogFileExtension))
                 {
-                    // Each accepted file is parsed twice, once for the check and once here; a file
-                    // that changes in between can still throw from LoadCatalog.
+                    // Each accepted file is parsed twice, once for the check and once here; a
+                    // value LoadCatalog cannot read skips this file only.
                     if (IsValidCatalogFile(fi.FullName))
                     {
-                        catalog = LoadCatalog(fi.FullName);
+                        try
+                        {
+                            catalog = LoadCatalog(fi.FullName);
+                        }
+                        catch
+                        {
+                            catalog = null;
+                        }
 
                         if (catalog != null)
                             catalogs.Add(catalog);
@@ -373,7 +380,7 @@ namespace TrackPLAN.DataAccess.Catalog
                     blue = XmlHelper.GetValue<int>(child, AttrCodeBlue, 0);
 
                     // Color.FromArgb throws for a component outside 0..255, so a bad value in the
-                    // file aborts loading of this catalogue.
+                    // file aborts loading of this catalogue, and LoadCatalogs skips it.
                     borderColor = Color.FromArgb(red, green, blue);
                 }
                 else if (child.Name == CatalogDal.NodeCodeGeometryFill)

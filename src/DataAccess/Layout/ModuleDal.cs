@@ -116,11 +116,13 @@ namespace TrackPLAN.DataAccess.Layout
 					result = LoadModuleLayers(xDoc, module);
 				}
 
-				// The filename is set and the modified flag reset even when the version did not
-				// match, but not when the file fails to parse, since that exception skips these
-				// lines.
-				module.Filename = xmlFileName;
-				module.ResetModified();
+				// The filename is set and the modified flag reset only when the file loaded, so a
+				// later save never writes another layout over it.
+				if (result)
+				{
+					module.Filename = xmlFileName;
+					module.ResetModified();
+				}
 			}
 			catch (System.Exception)
 			{
@@ -178,9 +180,15 @@ namespace TrackPLAN.DataAccess.Layout
 		{
 			// A null encoding makes the writer use UTF-8.
 			XmlTextWriter xWriter = new XmlTextWriter(xmlFileName, null);
-			xWriter.Formatting = Formatting.Indented;
-			SaveModule(xWriter, module);
-			xWriter.Close();
+			try
+			{
+				xWriter.Formatting = Formatting.Indented;
+				SaveModule(xWriter, module);
+			}
+			finally
+			{
+				xWriter.Close();
+			}
 
 			module.Filename = xmlFileName;
 			module.ResetModified();

@@ -82,6 +82,8 @@ namespace TrackPLAN.UserInterface.UserControls.Layout
 			{
 				_isMoving = true;				
 				_downPosition = Mouse.GetPosition(viewport);
+				// Captured so the release reaches Grid_MouseUp even outside the viewport.
+				((UIElement)sender).CaptureMouse();
 			}
 		}
 
@@ -94,6 +96,7 @@ namespace TrackPLAN.UserInterface.UserControls.Layout
 			if (_isMoving)
 			{
 				_isMoving = false;
+				((UIElement)sender).ReleaseMouseCapture();
 				var newPosition = Mouse.GetPosition(viewport);				
 			
 				var deltaX = newPosition.X - _downPosition.X;

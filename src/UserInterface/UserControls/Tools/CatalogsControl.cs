@@ -47,8 +47,9 @@ namespace TrackPLAN.UserInterface.UserControls.Tools
         {
             InitializeComponent();
 
-            // Skips loading images and strings when hosted in the designer.
-            if (!DesignMode)
+            // Skips loading images and strings when hosted in the designer; DesignMode is not yet
+            // set in a constructor, so the usage mode tells.
+            if (LicenseManager.UsageMode != LicenseUsageMode.Designtime)
             {
                 Initialize();
             }
