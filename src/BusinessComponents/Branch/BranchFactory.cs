@@ -18,7 +18,7 @@ namespace TrackPLAN.BusinessComponents.Branch
         /// <summary>
         /// The branch is passed by reference, so this method may replace the caller's instance.
         /// </summary>
-        private static void setTrackProperty(ref BranchBusComp newBranch, string name, string value)
+        private static void SetTrackProperty(ref BranchBusComp newBranch, string name, string value)
         {
             
         }

@@ -199,7 +199,7 @@ namespace TrackPLAN.BusinessComponents.Branch
 
             BasePoint pt = EllipseCenterPoint(StartPoint(dwgContext.RefPoint), dwgContext.RefPoint.RotAngleDegrees + _offsetAngle, _radius, _isInverted);
             RectangleF drawRect = pt.Rect(_radius, dwgContext.ZoomLevel);
-            dwgContext.DrawArc(drawRect, -(float)startAngle, sweepAngle);
+            dwgContext.DrawArc(drawRect, -startAngle, sweepAngle);
         }
 
         #endregion

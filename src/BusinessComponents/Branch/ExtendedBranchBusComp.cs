@@ -1,7 +1,6 @@
 using TrackPLAN.BusinessComponents.Base;
 using TrackPLAN.BusinessComponents.Catalog;
 using TrackPLAN.BusinessComponents.Helpers;
-using TrackPLAN.BusinessComponents.Property;
 
 namespace TrackPLAN.BusinessComponents.Branch
 {
@@ -364,10 +363,9 @@ namespace TrackPLAN.BusinessComponents.Branch
                     _curveBranch.OffsetY = _offsetY;
                     _curveBranch.OffsetAngle = _offsetAngle;
                 }
-                BasePoint curveEndPoint = _curveBranch.EndPoint(origin);
                 // The extension starts where the curve ends, facing back along the track, hence
                 // the 180-degree turn.
-                BasePoint extensionStartPoint = curveEndPoint;
+                BasePoint extensionStartPoint = _curveBranch.EndPoint(origin);
                 extensionStartPoint.RotAngle.MoreDegrees(180.0F);
                 if (_extensionBranch != null)
                 {

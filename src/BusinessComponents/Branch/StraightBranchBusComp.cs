@@ -138,20 +138,20 @@ namespace TrackPLAN.BusinessComponents.Branch
         {
             TracingHelper.TraceClassMethod("Branch", ToString(rgContext.RefPoint));
 
-            BasePoint rightEnd = StartPoint(rgContext.RefPoint);
-            BasePoint leftEnd = EndPoint(rgContext.RefPoint);
+            BasePoint startPoint = StartPoint(rgContext.RefPoint);
+            BasePoint endPoint = EndPoint(rgContext.RefPoint);
 
             // Five screen units converted to drawing units; at zoom 2 the margin is 2.5, widening
             // the region by 5 in total.
             float offset = 5 / rgContext.ZoomLevel;
             // The start is pushed backward and the end forward, both along the start heading, so
             // the region extends past both ends.
-            rightEnd.Translate(rightEnd.RotAngleDegrees + 180, offset);
-            leftEnd.Translate(rightEnd.RotAngleDegrees, offset);
+            startPoint.Translate(startPoint.RotAngleDegrees + 180, offset);
+            endPoint.Translate(startPoint.RotAngleDegrees, offset);
 
             using (GraphicsPath path = TiltedRectangle(
-                    rightEnd,
-                    leftEnd,
+                    startPoint,
+                    endPoint,
                     rgContext.Catalog.TrackWidth + 2 * offset,
                     rgContext.ZoomLevel))
             {
@@ -170,13 +170,13 @@ namespace TrackPLAN.BusinessComponents.Branch
 
             float offset = (dwgContext.Catalog.LineSpace + dwgContext.Catalog.LineWidth) / 2;
 
-            BasePoint leftEnd = StartPoint(dwgContext.RefPoint);
-            leftEnd.Translate(angle, offset);
+            BasePoint startPoint = StartPoint(dwgContext.RefPoint);
+            startPoint.Translate(angle, offset);
 
-            BasePoint rightEnd = EndPoint(dwgContext.RefPoint);
-            rightEnd.Translate(angle, offset);
+            BasePoint endPoint = EndPoint(dwgContext.RefPoint);
+            endPoint.Translate(angle, offset);
 
-            dwgContext.DrawLine(leftEnd.ZoomPoint(dwgContext.ZoomLevel), rightEnd.ZoomPoint(dwgContext.ZoomLevel));
+            dwgContext.DrawLine(startPoint.ZoomPoint(dwgContext.ZoomLevel), endPoint.ZoomPoint(dwgContext.ZoomLevel));
         }
 
         /// <summary>
@@ -188,13 +188,13 @@ namespace TrackPLAN.BusinessComponents.Branch
             float angle = dwgContext.RefPoint.RotAngleDegrees + _offsetAngle - 90;
             float offset = (dwgContext.Catalog.LineSpace + dwgContext.Catalog.LineWidth) / 2;
 
-            BasePoint leftEnd = StartPoint(dwgContext.RefPoint);
-            leftEnd.Translate(angle, offset);
+            BasePoint startPoint = StartPoint(dwgContext.RefPoint);
+            startPoint.Translate(angle, offset);
 
-            BasePoint rightEnd = EndPoint(dwgContext.RefPoint);
-            rightEnd.Translate(angle, offset);
+            BasePoint endPoint = EndPoint(dwgContext.RefPoint);
+            endPoint.Translate(angle, offset);
 
-            dwgContext.DrawLine(leftEnd.ZoomPoint(dwgContext.ZoomLevel), rightEnd.ZoomPoint(dwgContext.ZoomLevel));
+            dwgContext.DrawLine(startPoint.ZoomPoint(dwgContext.ZoomLevel), endPoint.ZoomPoint(dwgContext.ZoomLevel));
         }
 
         /// <summary>

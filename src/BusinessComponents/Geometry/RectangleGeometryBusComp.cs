@@ -74,7 +74,7 @@ namespace TrackPLAN.BusinessComponents.Geometry
     /// Clonage du rectangle.
     /// </summary>
     /// <returns>Clone de référence différente mais de propriétés identiques.</returns>
-    public override Base.BaseItemBusComp Clone ()
+    public override BaseItemBusComp Clone ()
     {
       return new RectangleGeometryBusComp (_offsetX, _offsetY, _offsetAngle, _isForeground, _borderColor, _fillColor, _elevation, _thickness, _length, _width);
     }

@@ -62,7 +62,7 @@ namespace TrackPLAN.BusinessComponents.Geometry3D
 			bottomEndPoint.Translate(bottomEndPoint.RotAngleDegrees + 90, _width / 2);
 
 			// Prism depth passed to GetRectangularPrismModel; every branch uses the same value.
-			var depth = 4e0;
+			var depth = 4.0;
 			var model = GetRectangularPrismModel(bottomStartPoint, topStartPoint, _startElevation, topEndPoint, bottomEndPoint, _endElevation, depth, brush);
 			return new List<GeometryModel3D> { model };
 		}
@@ -84,7 +84,7 @@ namespace TrackPLAN.BusinessComponents.Geometry3D
 		{
 			// For example, an angle of 40 splits into 20 and 20, then into four parts of 10,
 			// giving four prisms.
-			if (branch.Angle > 0x0A)
+			if (branch.Angle > 10)
 			{
 				// Construction de la première tranche
 				CurveBranchBusComp firstCurve = new CurveBranchBusComp(branch.OffsetX, branch.OffsetY, branch.OffsetAngle, false, branch.IsTunnel, branch.Radius, branch.Angle / 2, branch.IsInverted);
@@ -94,17 +94,17 @@ namespace TrackPLAN.BusinessComponents.Geometry3D
 				firstCurve.EndElevation = branch.StartElevation + (branch.EndElevation - branch.StartElevation) * (firstCurve.Distance / branch.Distance);
 				
 				// obtention de l'origine de la deuxième tranche
-				BasePoint secondCurve = firstCurve.EndPoint(new BasePoint(0, 0, 0, 0));
+				BasePoint secondStart = firstCurve.EndPoint(new BasePoint(0, 0, 0, 0));
 				// The end point is turned 180 degrees so it can serve as the start orientation of
 				// the second half.
-				secondCurve.RotAngle.MoreDegrees(180);
+				secondStart.RotAngle.MoreDegrees(180);
 				
 				// Construction de la deuxième tranche
-				CurveBranchBusComp branch2 = new CurveBranchBusComp(secondCurve.Point.X, secondCurve.Point.Y, secondCurve.RotAngleDegrees, false, branch.IsTunnel, branch.Radius, branch.Angle / 2, branch.IsInverted);
-				branch2.StartElevation = firstCurve.EndElevation;
-				branch2.EndElevation = branch.EndElevation;
+				CurveBranchBusComp secondCurve = new CurveBranchBusComp(secondStart.Point.X, secondStart.Point.Y, secondStart.RotAngleDegrees, false, branch.IsTunnel, branch.Radius, branch.Angle / 2, branch.IsInverted);
+				secondCurve.StartElevation = firstCurve.EndElevation;
+				secondCurve.EndElevation = branch.EndElevation;
 				_firstCurve = new CurveGeometry3DBusComp(firstCurve, track, moduleSize);
-				_secondCurve = new CurveGeometry3DBusComp(branch2, track, moduleSize);
+				_secondCurve = new CurveGeometry3DBusComp(secondCurve, track, moduleSize);
 			}			
 		}
 		

@@ -100,11 +100,11 @@ namespace TrackPLAN.BusinessComponents.Helpers
 		/// <summary>
 		/// Downloads a web page from a provided URL.
 		/// </summary>
-		/// <param name="Url">The URL.</param>
+		/// <param name="url">The URL.</param>
 		/// <returns>The requested page content.</returns>
-		public static string DownloadWebPage(string Url)
+		public static string DownloadWebPage(string url)
 		{
-			HttpWebRequest oRequest = (HttpWebRequest)WebRequest.Create(Url);
+			HttpWebRequest oRequest = (HttpWebRequest)WebRequest.Create(url);
 			oRequest.UserAgent = ".NET Framework/2.0";
 			oRequest.Referer = "http://www.example.com/";
 			// A fixed user agent and referer are sent here, and the objects are closed even when

@@ -138,7 +138,7 @@ namespace TrackPLAN.BusinessComponents.Track
                 // This is set only when a branch elevation really changes. On the reverse call
                 // from the connected port, every value already matches, so that call does not call
                 // back and the two ports stop recursing.
-                bool appliedConnected = false;
+                bool elevationChanged = false;
 
                 foreach (BranchPort branchPort in _branches)
                 {
@@ -147,7 +147,7 @@ namespace TrackPLAN.BusinessComponents.Track
                         if (branchPort.Branch.EndElevation != value)
                         {
                             branchPort.Branch.EndElevation = value;
-                            appliedConnected = true;
+                            elevationChanged = true;
                         }
                     }
                     else
@@ -155,14 +155,14 @@ namespace TrackPLAN.BusinessComponents.Track
                         if (branchPort.Branch.StartElevation != value)
                         {
                             branchPort.Branch.StartElevation = value;
-                            appliedConnected = true;
+                            elevationChanged = true;
                         }
                     }
                 }
 
                 if (IsConnected)
                 {
-                    if (appliedConnected)
+                    if (elevationChanged)
                     {
                         ConnectedPort.Elevation = value;
                     }

@@ -146,12 +146,12 @@ namespace TrackPLAN.BusinessComponents.Track
 
 				foreach (BranchBusComp branch in _items.FindAll(x => x is BranchBusComp))
 				{
-					Single dz = (Single)Math.Abs(branch.StartElevation - branch.EndElevation);
+					Single dz = Math.Abs(branch.StartElevation - branch.EndElevation);
 					// Slope as rise over horizontal run in percent, taking Distance as the length
 					// along the slope. Example: Distance 100 and dz 6 give 6 / sqrt(10000 - 36) *
 					// 100, about 6.02. The highest value over all branches is returned, and 0 when
 					// there are no branches.
-					test = ((Double)dz / Math.Sqrt(Math.Pow(branch.Distance, 2) - Math.Pow(dz, 2))) * 100;
+					test = (dz / Math.Sqrt(Math.Pow(branch.Distance, 2) - Math.Pow(dz, 2))) * 100;
 					if (test > inclination)
 						inclination = test;
 				}
@@ -248,9 +248,9 @@ namespace TrackPLAN.BusinessComponents.Track
 			if (_layer == null)
 				return;
 
-			System.Drawing.Brush brush = (System.Drawing.Brush)new SolidBrush(_layer.TrackColor);
+			System.Drawing.Brush brush = new SolidBrush(_layer.TrackColor);
 			// Pen width scales with zoom, so the track width stays the same in plan units.
-			BaseDrawingContext dwgContext = new BaseDrawingContext(gfx, zoomLevel, _origin, new Pen(brush, (Single)(_catalog.TrackWidth * zoomLevel)));
+			BaseDrawingContext dwgContext = new BaseDrawingContext(gfx, zoomLevel, _origin, new Pen(brush, _catalog.TrackWidth * zoomLevel));
 
 			_items.ForEach(item => item.DrawBackground(dwgContext));
 		}
@@ -260,8 +260,8 @@ namespace TrackPLAN.BusinessComponents.Track
 			if (_layer == null)
 				return;
 
-			System.Drawing.Brush brush = (System.Drawing.Brush)new SolidBrush(_layer.LanesColor);
-			CatalogDrawingContext dwgContext = new CatalogDrawingContext(gfx, zoomLevel, _origin, new Pen(brush, (Single)(_catalog.LineWidth * zoomLevel)), _catalog);
+			System.Drawing.Brush brush = new SolidBrush(_layer.LanesColor);
+			CatalogDrawingContext dwgContext = new CatalogDrawingContext(gfx, zoomLevel, _origin, new Pen(brush, _catalog.LineWidth * zoomLevel), _catalog);
 
 			_items.ForEach(item => item.DrawForeground(dwgContext));
 		}
@@ -405,13 +405,13 @@ namespace TrackPLAN.BusinessComponents.Track
                 // to place the origin so that the local port lands on the target port.
                 Single deltaX = localPort.Location.Point.X - origin.Point.X;
                 Single deltaY = localPort.Location.Point.Y - origin.Point.Y;
-                Single deltaadzHoek = localPort.Location.RotAngleDegrees - origin.RotAngleDegrees;
+                Single deltaHoek = localPort.Location.RotAngleDegrees - origin.RotAngleDegrees;
                 
                 BaseAngle Hoek = new BaseAngle();
                 Hoek.Atan2(deltaY, deltaX);
                 Hoek.MoreDegrees(180);
-                // This assignment replaces the angle found by Atan2 above, so the result depends
-                // only on this expression.
+                // The direction from the local port back to the origin, found above, enters this
+                // expression and is replaced by the direction to translate along.
                 Hoek.Degrees = targetPort.Location.RotAngleDegrees + 180 - (localPort.Location.RotAngleDegrees + Hoek.Degrees);
                 Single afstand =  (Single)Math.Sqrt (Math.Pow(deltaX, 2) + Math.Pow(deltaY, 2));
                 
@@ -419,7 +419,7 @@ namespace TrackPLAN.BusinessComponents.Track
                 // The new origin's direction is the target direction turned by 180 minus the
                 // port's angle relative to the origin, so the local port ends up opposite the
                 // target.
-                NewOrigin.RotAngle.MoreDegrees(180-deltaadzHoek);
+                NewOrigin.RotAngle.MoreDegrees(180-deltaHoek);
                 NewOrigin.Translate(Hoek.Degrees, afstand);
 
 				// ChangeOrigin with its defaults disconnects every port and moves them all, so the
