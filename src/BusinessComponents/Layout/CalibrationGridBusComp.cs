@@ -39,7 +39,7 @@ namespace TrackPLAN.BusinessComponents.Layout
             Pen oGridPen = new Pen(lineColor);
 
             // start at the grid line closest to the positive edge
-            float fOffset = (float)0.0;
+            float fOffset = 0.0f;
             // Steps up from 0 to the first grid line at or past the left edge, so lines stay
             // aligned to the origin whatever the visible area. A spacing of 0 or less never
             // advances, and this loop then never ends.
@@ -64,7 +64,7 @@ namespace TrackPLAN.BusinessComponents.Layout
             Pen oGridPen = new Pen(lineColor);
 
             // start at the grid line closest to the positive edge
-            float fOffset = (float)0.0;
+            float fOffset = 0.0f;
             // Same alignment as the vertical lines, measured from the top edge. A spacing of 0 or
             // less makes this loop endless.
             while (fOffset < rect.Top)

@@ -4,7 +4,6 @@ using System.Drawing;
 using System.Drawing.Imaging;
 using System.Drawing.Drawing2D;
 using System.Linq;
-using System.Web.UI;
 
 using TrackPLAN.BusinessComponents.Base;
 using TrackPLAN.BusinessComponents.Layers;
@@ -185,8 +184,8 @@ namespace TrackPLAN.BusinessComponents.Layout
         {
             // Screen position to module coordinates: dividing by the zoom makes a click at X=300
             // with zoom 1.5 land at X=200, so the track stays under the cursor at any zoom.
-            float x = (float) insertLocation.X / zoomLevel;
-            float y = (float) insertLocation.Y / zoomLevel;
+            float x = insertLocation.X / zoomLevel;
+            float y = insertLocation.Y / zoomLevel;
             
             BasePoint loc = new BasePoint(x, y);
             track.ChangeOrigin(loc);

@@ -170,10 +170,8 @@ namespace TrackPLAN.BusinessComponents.Layout
 
         public void PasteFromClipboard()
         {
-            Region pasteRegion;
-            
             // A null region means nothing was pasted, and then no repaint is made.
-            pasteRegion = _selection.LoadFromClipboard(_module, _zoomLevel);
+            Region pasteRegion = _selection.LoadFromClipboard(_module, _zoomLevel);
             if (pasteRegion != null)
             {
                 Invalidate(pasteRegion);
@@ -203,8 +201,7 @@ namespace TrackPLAN.BusinessComponents.Layout
         {
             // The selection must be copied before the delete clears it.
             CopyToClipboard();
-            Region invRegion = null;
-            invRegion = _module.DeleteSelection(_zoomLevel);
+            Region invRegion = _module.DeleteSelection(_zoomLevel);
             _selection.Clear();
             if (invRegion != null)
                 Invalidate(invRegion);
@@ -638,8 +635,8 @@ namespace TrackPLAN.BusinessComponents.Layout
                 regionHelper.Union(_selection.GetDrawRegion(_zoomLevel));
                 // Screen pixels are turned into module units. Example: a 10 px move at zoom 0.5
                 // moves 20 units.
-                float dX = ((float)location.X - (float)_lastMouseLocation.X) / _zoomLevel;
-                float dY = ((float)location.Y - (float)_lastMouseLocation.Y) / _zoomLevel;
+                float dX = (location.X - _lastMouseLocation.X) / _zoomLevel;
+                float dY = (location.Y - _lastMouseLocation.Y) / _zoomLevel;
                 _movedPoint.Offset(dX, dY);
                 _selection.Origin = _movedPoint.Clone();
                 _module.SetModified();
@@ -697,7 +694,7 @@ namespace TrackPLAN.BusinessComponents.Layout
             // The displayed Y axis points up from the bottom edge. Example: module height 2000 at
             // zoom 0.5 gives 1000 px, so y = 200 gives (1000 - 200) / 0.5 = 1600.
             float moduleCoordsY = _moduleControl.AutoScrollMinSize.Height - location.Y;
-            General.MainForm.SetCoords((float)location.X / _zoomLevel, moduleCoordsY / _zoomLevel);
+            General.MainForm.SetCoords(location.X / _zoomLevel, moduleCoordsY / _zoomLevel);
             General.MainForm.SetSelection(_selectionTool, _zoomLevel);
             gfx.Dispose();
         }
@@ -747,12 +744,9 @@ namespace TrackPLAN.BusinessComponents.Layout
 
         private void ControlKeyDown(object sender, KeyEventArgs e)
         {
-            // 46 is the Delete key value.
-            if (e.KeyValue == 46)
+            if (e.KeyValue == (int)Keys.Delete)
             {
-                Region invRegion = null;
-
-                invRegion = _module.DeleteSelection(_zoomLevel);
+                Region invRegion = _module.DeleteSelection(_zoomLevel);
                 _selection.Clear();
                 if (invRegion != null)
                     Invalidate(invRegion);

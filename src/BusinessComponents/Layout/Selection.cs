@@ -169,7 +169,7 @@ namespace TrackPLAN.BusinessComponents.Layout
 		{
 			if (IsInSelection(track))
 			{
-				SelectionItem item = _trackItems.Find(delegate(SelectionItem tI) { return tI.Track.Equals(track); });
+				SelectionItem item = _trackItems.Find(delegate(SelectionItem trackItem) { return trackItem.Track.Equals(track); });
 				item.Track.State = TrackState.TrackStateNone;
 				_trackItems.Remove(item);
 				BuildPorts();
@@ -272,7 +272,7 @@ namespace TrackPLAN.BusinessComponents.Layout
 		}
 		
 		#endregion
-		#region Method "Intersect2.
+		#region Method "Intersect" (inside).
 
 		/// <summary>
 		/// With inside set, true only when nothing of the draw region lies outside rect, i.e. the
@@ -424,7 +424,7 @@ namespace TrackPLAN.BusinessComponents.Layout
 				BasePoint origin = Origin;
 				float dY = localPort.Location.Point.Y - origin.Point.Y;
 				float dX = localPort.Location.Point.X - origin.Point.X;
-				float a = localPort.Location.RotAngleDegrees - origin.RotAngleDegrees;
+				float deltaAngle = localPort.Location.RotAngleDegrees - origin.RotAngleDegrees;
 
 				BaseAngle rotateCenter = new BaseAngle();
 				rotateCenter.Atan2(dY, dX);
@@ -432,7 +432,7 @@ namespace TrackPLAN.BusinessComponents.Layout
 				rotateCenter.Degrees = targetPort.Location.RotAngleDegrees + 180f - (localPort.Location.RotAngleDegrees + rotateCenter.Degrees);
 				float length = (float)Math.Sqrt(Math.Pow(dX, 2.0) + Math.Pow(dY, 2.0));
 				BasePoint newLocation = targetPort.Location.Clone();
-				newLocation.RotAngle.MoreDegrees(180f - a);
+				newLocation.RotAngle.MoreDegrees(180f - deltaAngle);
 				newLocation.Translate(rotateCenter.Degrees, length);
 
 				Origin = newLocation;

@@ -1,4 +1,4 @@
-using System.Drawing.Drawing2D;
+using System.Collections.Generic;
 using TrackPLAN.BusinessComponents.Track;
 
 namespace TrackPLAN.BusinessComponents.Path
@@ -12,7 +12,7 @@ namespace TrackPLAN.BusinessComponents.Path
     /// <summary>
     /// Tracks are kept in insertion order; the same track can be added twice.
     /// </summary>
-    System.Collections.Generic.List<TrackBusComp> _tracks = new System.Collections.Generic.List<TrackBusComp> ();
+    List<TrackBusComp> _tracks = new List<TrackBusComp> ();
     #endregion
 
     #region Properties
@@ -25,7 +25,7 @@ namespace TrackPLAN.BusinessComponents.Path
       get { return _tracks.Count; }
     }
 
-    public System.Collections.Generic.List<TrackBusComp> Tracks
+    public List<TrackBusComp> Tracks
     {
       get { return _tracks; }
     }

@@ -1,14 +1,8 @@
 using System;
 using System.Collections.Generic;
-using TrackPLAN.ApplicationFramework;
-using TrackPLAN.BusinessComponents.Geometry3D;
 using TrackPLAN.BusinessComponents.Track;
 using System.Linq;
 using TrackPLAN.BusinessComponents.Branch;
-using TrackPLAN.Forms;
-using TrackPLAN.BusinessComponents.Base;
-using TrackPLAN.BusinessComponents.Property;
-using System.Windows.Forms;
 
 
 namespace TrackPLAN.BusinessComponents.Path
@@ -190,17 +184,17 @@ namespace TrackPLAN.BusinessComponents.Path
             {
                 path.Add(track);
                 TrackPath partialPathToSelection = path.Clone();
-                // firstTime turns true once an onward port has been followed. The first onward
+                // Turns true once an onward port has been followed. The first onward
                 // port extends the current path; each further one works on a copy of the path as
                 // it stood at this track.
-                bool firstTime = false;
+                bool portFollowed = false;
                 foreach (PortBusComp port in track.Ports)
                 {
                     // Skipping tracks already in the path as it stood at this track keeps loops in
                     // the network from recursing forever, whatever the first onward port added.
                     if (!Object.ReferenceEquals(port, fromPort) && port.IsConnected && !partialPathToSelection.Exists(port.ConnectedTrack))
                     {
-                        if (firstTime == true)
+                        if (portFollowed == true)
                         {
                             TrackPath recursivePath = partialPathToSelection.Clone();
                             paths.Add(recursivePath);
@@ -209,12 +203,12 @@ namespace TrackPLAN.BusinessComponents.Path
                         else
                         {
                             BuildPathToSelection(paths, path, port.ConnectedTrack, port.ConnectedPort);
-                            firstTime = true;
+                            portFollowed = true;
                         }
                     }
                 }
                 // A dead end with no onward port drops the path from the candidates.
-                if (!firstTime)
+                if (!portFollowed)
                 {
                     paths.Remove(path);
                 }

@@ -1,9 +1,6 @@
 namespace TrackPLAN.BusinessComponents.Property
 {
     using System.ComponentModel;
-    using System.ComponentModel.Design;
-    using System.Windows.Controls;
-    using Base;
 
     /// <summary>
     /// Property grid drop-down that offers the layers of the current module.

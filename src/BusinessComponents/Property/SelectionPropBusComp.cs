@@ -15,7 +15,7 @@ namespace TrackPLAN.BusinessComponents.Property
 	internal class SelectionPropBusComp : PropertyBusComp
 	{
 		private const string InterfacePropertyBag = "selection";
-		private const string CountCodeLayer = "count";
+		private const string PropertyCodeCount = "count";
 		private const string PropertyCodeLayer = "layer";
 		private const string PropertyCodeTunnel = "tunnel";
 
@@ -37,7 +37,7 @@ namespace TrackPLAN.BusinessComponents.Property
 		{
 			ArrayList propertyItems =
 				new ArrayList {
-					CreatePropertyItem(InterfacePropertyBag, CountCodeLayer, true, true, _selection.Count.GetType(), _selection.Count, _selection.Count, 0),
+					CreatePropertyItem(InterfacePropertyBag, PropertyCodeCount, true, true, _selection.Count.GetType(), _selection.Count, _selection.Count, 0),
 					CreatePropertyItem(InterfacePropertyBag, PropertyCodeLayer, false, true, _selection.Layer.GetType(), _selection.Layer, _selection.Layer, 0, new LayersTypeEditor()),
 					CreatePropertyItem(InterfacePropertyBag, PropertyCodeTunnel, false, true, _selection.IsTunnel.GetType(), _selection.IsTunnel, _selection.IsTunnel, 0, new BooleanTypeEditor(), new BooleanTypeConverter())
 			};

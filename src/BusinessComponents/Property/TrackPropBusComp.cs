@@ -76,7 +76,7 @@ namespace TrackPLAN.BusinessComponents.Property
 											 0 ) );			// maximum allowed length of text for texts
 				items.Add(CreatePropertyItem(InterfacePropertyBag,
 											 PropertyCodeY,
-											 false, true,						// readontyl, visible
+											 false, true,						// readonly, visible
 											 _track.Origin.Point.Y.GetType(),	// data type
 											 _track.Origin.Point.Y,				// value
 											 _track.Origin.Point.Y,				// default value
@@ -90,14 +90,14 @@ namespace TrackPLAN.BusinessComponents.Property
 					GeometryBusComp g = _track.Items[0] as GeometryBusComp;
 					items.Add(CreatePropertyItem(InterfacePropertyBag,
 												 PropertyCodeElevation,
-												 false, true,					// readontyl, visible
+												 false, true,					// readonly, visible
 												 g.Elevation.GetType(),			// data type
 												 g.Elevation,					// value
 												 g.Elevation,					// default value
 												 0) );		// maximum allowed length of text for texts
 					items.Add(CreatePropertyItem(InterfacePropertyBag,
 												 PropertyCodeThickness,
-												 false, true,					// readontyl, visible
+												 false, true,					// readonly, visible
 												 g.Thickness.GetType(),			// data type
 												 g.Thickness,					// value
 												 g.Thickness,					// default value
@@ -105,7 +105,7 @@ namespace TrackPLAN.BusinessComponents.Property
 				}
 				items.Add(CreatePropertyItem(InterfacePropertyBag,
 											 PropertyCodeLayer,
-											 false, true,						// readontyl, visible
+											 false, true,						// readonly, visible
 											 _track.Layer.GetType(),			// data type
 											 _track.Layer,						// value
 											 _track.Layer,						// default value
@@ -113,7 +113,7 @@ namespace TrackPLAN.BusinessComponents.Property
 											 new LayersTypeEditor() ) );		// type editor for property
 				items.Add(CreatePropertyItem(InterfacePropertyBag,
 											 PropertyCodeTunnel,
-											 false, true,						// readontyl, visible
+											 false, true,						// readonly, visible
 											 _track.IsTunnel.GetType(),			// data type
 											 _track.IsTunnel,					// value
 											 _track.IsTunnel,					// default value

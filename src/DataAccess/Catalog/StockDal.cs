@@ -141,9 +141,7 @@ namespace TrackPLAN.DataAccess.Catalog
 			// establish a stock item from XML data
 			StockItem oItem = new StockItem();
 			oItem.CatalogRef = XmlHelper.GetValue(trackNode, AttrCodeCatalog, string.Empty);
-			// The track reference is read with NodeCodeTrack, which has the same text as
-			// AttrCodeTrack, so it matches the attribute written on save.
-			oItem.TrackRef = XmlHelper.GetValue(trackNode, NodeCodeTrack, string.Empty);
+			oItem.TrackRef = XmlHelper.GetValue(trackNode, AttrCodeTrack, string.Empty);
 			// A missing count attribute becomes 0.
 			oItem.Count = XmlHelper.GetValue(trackNode, AttrCodeCount, 0);
 

@@ -248,7 +248,6 @@ namespace TrackPLAN.DataAccess.Layout
 
 		private static void LoadModule(XmlDocument xDoc, ModuleBusComp module)
 		{
-			string xmlVer = XmlHelper.GetValue(xDoc, XmlHelper.GetPath(NodeCodeModule, AttrCodeVersion), string.Empty);
 			// Missing width or height gives 0.
 			int width = XmlHelper.GetValue(xDoc, XmlHelper.GetPath(NodeCodeModule, AttrCodeWidth), 0);
 			int height = XmlHelper.GetValue(xDoc, XmlHelper.GetPath(NodeCodeModule, AttrCodeHeight), 0);
