@@ -16,10 +16,9 @@ namespace TrackPLAN
     private const string AppDataPath = @"Lorvaria\TrackPLAN";
 
     /// <summary>
-    /// Same path as built from AppDataPath and StockXmlFileName; writes always go to this per-user
-    /// file.
+    /// Writes always go to this per-user file.
     /// </summary>
-    private static string _stockFilename = Path.Combine (Path.Combine (System.Environment.GetFolderPath (System.Environment.SpecialFolder.ApplicationData), @"Lorvaria\TrackPLAN"), @"stock.tps");
+    private static string _stockFilename = Path.Combine (Path.Combine (System.Environment.GetFolderPath (System.Environment.SpecialFolder.ApplicationData), AppDataPath), StockXmlFileName);
     private static string _workingDirectory = System.Environment.GetFolderPath (System.Environment.SpecialFolder.Personal);
 
     private static CatalogListBusComp _catalogs;
@@ -116,7 +115,7 @@ namespace TrackPLAN
       // instead.
       if (!File.Exists (filenameApplication))
       {
-        filenameApplication = Application.StartupPath + @"\stock.tps";
+        filenameApplication = Application.StartupPath + @"\" + StockXmlFileName;
       }
 
       _stock = StockBusComp.LoadStock (filenameApplication);

@@ -5,11 +5,6 @@ namespace TrackPLAN
 
     using System.Windows.Forms;
 
-    using TP = TrackPLAN;
-    using UI = TrackPLAN.UserInterface;
-    using BC = TrackPLAN.BusinessComponents;
-    using DA = TrackPLAN.DataAccess;
-
     using TrackPLAN.ApplicationFramework.Windows;
     using TrackPLAN.BusinessComponents.Helpers;
     using TrackPLAN.UserInterface.ErrorHandling;

@@ -147,13 +147,13 @@ namespace TrackPLAN.DataAccess.Catalog
                 switch (track.TrackType)
                 {
                     case TrackTypes.TrackTypeStraight:
-                        item.ImageKey = "K_TRACK_ST";
+                        item.ImageKey = Constants.KeyTrackStraight;
                         break;
                     case TrackTypes.TrackTypeCurve:
-                        item.ImageKey = "K_TRACK_CU";
+                        item.ImageKey = Constants.KeyTrackCurve;
                         break;
                     case TrackTypes.TrackTypeSplit:
-                        item.ImageKey = "K_TRACK_SP";
+                        item.ImageKey = Constants.KeyTrackSplit;
                         break;
                 }
 

@@ -6,7 +6,9 @@ using System.Collections.Generic;
 using System.Windows.Controls;
 using System.Windows.Media;
 
-using TrackPLAN.BusinessComponents;
+using TrackPLAN.BusinessComponents.Base;
+using TrackPLAN.BusinessComponents.Branch;
+using TrackPLAN.BusinessComponents.Geometry;
 using TrackPLAN.BusinessComponents.Geometry3D;
 using TrackPLAN.BusinessComponents.Layers;
 using TrackPLAN.BusinessComponents.Track;
@@ -130,26 +132,23 @@ namespace TrackPLAN.UserInterface.UserControls.Layout
 				{
 					// creation du pinceau
 					System.Drawing.Color color = layer.TrackColor;
-					brush = new SolidColorBrush(System.Windows.Media.Color.FromArgb(color.A,
-																					layer.TrackColor.R,
-																					layer.TrackColor.G,
-																					layer.TrackColor.B));
+					brush = new SolidColorBrush(System.Windows.Media.Color.FromArgb(color.A, color.R, color.G, color.B));
 
 					// balayage des items
 					foreach (TrackBusComp track in General.ModuleFacade.Module.Tracks.FindAll(delegate(TrackBusComp track) { return track.Layer.Equals(layer); }))
-						foreach (BusinessComponents.Base.BaseItemBusComp item in track.Items)
+						foreach (BaseItemBusComp item in track.Items)
 						{
 							// creation de la geometrie...
 							geometry = null;
 							
-							if (item is BusinessComponents.Branch.StraightBranchBusComp)
-								geometry = new StraightGeometry3DBusComp(item as BusinessComponents.Branch.StraightBranchBusComp, track, General.ModuleFacade.Module.Size);
-							else if (item is BusinessComponents.Branch.CurveBranchBusComp)
-								geometry = new CurveGeometry3DBusComp(item as BusinessComponents.Branch.CurveBranchBusComp, track, General.ModuleFacade.Module.Size);
-							else if (item is BusinessComponents.Geometry.RectangleGeometryBusComp)
-								geometry = new  RectangleGeometry3DBusComp(item as BusinessComponents.Geometry.RectangleGeometryBusComp, track, General.ModuleFacade.Module.Size);
-							else if (item is BusinessComponents.Branch.ExtendedBranchBusComp)
-								geometry = new ExtendedGeometry3DBusComp(item as BusinessComponents.Branch.ExtendedBranchBusComp, track, General.ModuleFacade.Module.Size);
+							if (item is StraightBranchBusComp)
+								geometry = new StraightGeometry3DBusComp(item as StraightBranchBusComp, track, General.ModuleFacade.Module.Size);
+							else if (item is CurveBranchBusComp)
+								geometry = new CurveGeometry3DBusComp(item as CurveBranchBusComp, track, General.ModuleFacade.Module.Size);
+							else if (item is RectangleGeometryBusComp)
+								geometry = new  RectangleGeometry3DBusComp(item as RectangleGeometryBusComp, track, General.ModuleFacade.Module.Size);
+							else if (item is ExtendedBranchBusComp)
+								geometry = new ExtendedGeometry3DBusComp(item as ExtendedBranchBusComp, track, General.ModuleFacade.Module.Size);
 							
 							// mise en forme des modeles 3D
 							if (geometry != null)

@@ -182,9 +182,9 @@ namespace TrackPLAN.UserInterface.UserControls.Tools
 
             ImageList tracks = new ImageList();
             // These keys name the images that list items refer to by key.
-            tracks.Images.Add("K_TRACK_ST", SR.Straight);
-            tracks.Images.Add("K_TRACK_CU", SR.Curve);
-            tracks.Images.Add("K_TRACK_SP", SR.Split);
+            tracks.Images.Add(Constants.KeyTrackStraight, SR.Straight);
+            tracks.Images.Add(Constants.KeyTrackCurve, SR.Curve);
+            tracks.Images.Add(Constants.KeyTrackSplit, SR.Split);
             lsvCatalogs.SmallImageList = tracks;
 
             string context;

@@ -157,9 +157,9 @@ namespace TrackPLAN.UserInterface.UserControls.Tools
         {
           bool used = false;
 
-          foreach (TrackBusComp t in _module.Tracks)
+          foreach (TrackBusComp track in _module.Tracks)
           {
-            if (t.Layer == layer)
+            if (track.Layer == layer)
             {
               used = true;
               break;
@@ -271,7 +271,7 @@ namespace TrackPLAN.UserInterface.UserControls.Tools
 
     void Populate()
     {
-      Populate((Layer)null);
+      Populate(null);
     }
 
     /// <summary>
