@@ -277,25 +277,25 @@ namespace TrackPLAN.BusinessComponents.Branch
         {
             TracingHelper.TraceClassMethod("Branch", ToString(rgContext.RefPoint));
             ArrangeBranches(rgContext.RefPoint);
-            RegionHelper rh = new RegionHelper();
+            RegionHelper regions = new RegionHelper();
             if (_shiftBranch != null)
-                rh.Union(_shiftBranch.GetGripRegion(rgContext));
-            rh.Union(_curveBranch.GetGripRegion(rgContext));
+                regions.Union(_shiftBranch.GetGripRegion(rgContext));
+            regions.Union(_curveBranch.GetGripRegion(rgContext));
             if (_extensionBranch != null)
-                rh.Union(_extensionBranch.GetGripRegion(rgContext));
-            return rh.Region;
+                regions.Union(_extensionBranch.GetGripRegion(rgContext));
+            return regions.Region;
         }
         public override System.Drawing.Region GetDrawRegion(BaseRegionContext rgContext)
         {
             TracingHelper.TraceClassMethod("Branch", ToString(rgContext.RefPoint));
             ArrangeBranches(rgContext.RefPoint);
-            RegionHelper rh = new RegionHelper();
+            RegionHelper regions = new RegionHelper();
             if (_shiftBranch != null)
-                rh.Union(_shiftBranch.GetDrawRegion(rgContext));
-            rh.Union(_curveBranch.GetDrawRegion(rgContext));
+                regions.Union(_shiftBranch.GetDrawRegion(rgContext));
+            regions.Union(_curveBranch.GetDrawRegion(rgContext));
             if (_extensionBranch != null)
-                rh.Union(_extensionBranch.GetDrawRegion(rgContext));
-            return rh.Region;
+                regions.Union(_extensionBranch.GetDrawRegion(rgContext));
+            return regions.Region;
         }
         protected override void DrawLeftTrackLine(CatalogDrawingContext dwgContext)
         {

@@ -19,7 +19,7 @@ namespace TrackPLAN.BusinessComponents.Helpers
 		private static string _lastTraceLine = string.Empty;
 
 		private static string _filename;
-		private static StringBuilder _file;
+		private static StringBuilder _buffer;
 
 		#region Methods (Handle)
 		
@@ -33,7 +33,7 @@ namespace TrackPLAN.BusinessComponents.Helpers
 			{
 				_traceCode = traceCode;
 				_filename = filename;
-				_file = new StringBuilder();
+				_buffer = new StringBuilder();
 
 				// The start line is written before _started is set, so it bypasses the code
 				// filter.
@@ -51,7 +51,7 @@ namespace TrackPLAN.BusinessComponents.Helpers
 
 				// Opens the file in append mode, so earlier sessions are kept.
 				StreamWriter file = new StreamWriter(_filename, true);
-				file.Write(_file.ToString());
+				file.Write(_buffer.ToString());
 				file.Close();
 				
 				_suspended = false;
@@ -134,7 +134,7 @@ namespace TrackPLAN.BusinessComponents.Helpers
 			var traceLine = string.Format(TraceLineFormat, DateTime.Now.ToString(), traceContext, traceText);
 			if (traceLine != _lastTraceLine)
 			{
-				_file.AppendLine(traceLine);
+				_buffer.AppendLine(traceLine);
 				_lastTraceLine = traceLine;
 			}
 		}

@@ -400,9 +400,9 @@ namespace TrackPLAN.BusinessComponents.Track
             // Distance in screen pixels: the port location is scaled by the zoom level. Example: a
             // port at (10,20) with zoom 2 and the mouse at (23,44) gives dx 3, dy 4 and a distance
             // of 5.
-            double X = Math.Pow(mouseLocation.X - (_location.Point.X * zoomLevel), 2);
-            double Y = Math.Pow(mouseLocation.Y - (_location.Point.Y * zoomLevel), 2);
-            _mouseDistance = (float)Math.Sqrt(X + Y);
+            double dxSquared = Math.Pow(mouseLocation.X - (_location.Point.X * zoomLevel), 2);
+            double dySquared = Math.Pow(mouseLocation.Y - (_location.Point.Y * zoomLevel), 2);
+            _mouseDistance = (float)Math.Sqrt(dxSquared + dySquared);
         }
 
         /// <summary>
